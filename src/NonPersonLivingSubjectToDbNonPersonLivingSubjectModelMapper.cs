@@ -1,0 +1,216 @@
+using TormeRo.Core.Model.Entities;
+using TormeRo.Core.Model.Map.Builder;
+using TormeRo.Persistence.Data.Model.Entities;
+using System;
+
+namespace TormeRo.Persistence.Data.ModelMap
+{
+    /// <summary>
+    /// Map the NonPersonLivingSubject
+    /// </summary>
+    public sealed class NonPersonLivingSubjectToDbNonPersonLivingSubjectModelMapper :  IModelMapper ,IModelMapper<NonPersonLivingSubject,DbNonPersonLivingSubject>, IModelMapper<NonPersonLivingSubject, DbEntityVersion>
+    {
+
+        /// <summary>
+        /// One subject maps to two rows: subject-specific columns in DbNonPersonLivingSubject and
+        /// shared version columns in DbEntityVersion. SourceType and TargetType report only the
+        /// first pair.
+        /// </summary>
+        private TormeRo.Core.Model.Map.ModelMapper m_mapper;
+
+        /// <summary>
+        /// DI ctor
+        /// </summary>
+        public NonPersonLivingSubjectToDbNonPersonLivingSubjectModelMapper(TormeRo.Core.Model.Map.ModelMapper mapper)
+        {
+            this.m_mapper = mapper;
+        }
+
+        /// <summary>
+        /// Gets the input model type
+        /// </summary>
+        public Type SourceType => typeof(NonPersonLivingSubject);
+
+        /// <summary>
+        /// Gets the target model type
+        /// </summary>
+        public Type TargetType => typeof(DbNonPersonLivingSubject);
+
+
+        /// <summary>
+        /// Map the instance to source
+        /// </summary>
+        public object MapToSource(object o)
+        {
+            // As in the other mappers, null throws here, while the typed overloads return null.
+            if (o == null)
+                throw new ArgumentNullException(nameof(o));
+
+            DbNonPersonLivingSubject instance;
+            try
+            {
+                instance = (DbNonPersonLivingSubject)o;
+            }
+            catch (Exception e)
+            {
+                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+            }
+            return MapToSource(instance);
+        }
+
+        /// <summary>
+        /// Map the instance to target
+        /// </summary>
+        public object MapToTarget(object o)
+        {
+            if (o == null)
+                throw new ArgumentNullException(nameof(o));
+            NonPersonLivingSubject instance;
+            try
+            {
+                instance = (NonPersonLivingSubject)o;
+            }
+            catch (Exception e)
+            {
+                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+            }
+            return MapToTarget(instance);
+        }
+
+        /// <summary>
+        /// A custom map to target method
+        /// </summary>
+        public DbNonPersonLivingSubject MapToTarget(NonPersonLivingSubject instance)
+        {
+            if (instance == null)
+                return null;
+
+            // Only the strain and the version link are written to this row. Keys, concepts, audit
+            // and version fields go through the DbEntityVersion map.
+            DbNonPersonLivingSubject retVal = new DbNonPersonLivingSubject();
+
+            if (instance.StrainKey.HasValue)
+                retVal.StrainKey = new Guid?(instance.StrainKey.Value);
+            // ParentKey holds the entity's VersionKey, not its Key, tying the subject row to one
+            // version. Without a VersionKey it stays at its default.
+            if (instance.VersionKey.HasValue)
+                retVal.ParentKey = instance.VersionKey.Value;
+
+            return retVal;
+        }
+
+        /// <summary>
+        /// A custom map to source method
+        /// </summary>
+        public NonPersonLivingSubject MapToSource(DbNonPersonLivingSubject instance)
+        {
+            if (instance == null)
+                return null;
+
+            // The result carries only StrainKey and VersionKey, so a complete subject also needs
+            // the DbEntityVersion map applied.
+            NonPersonLivingSubject retVal = new NonPersonLivingSubject();
+
+            if (instance.StrainKey.HasValue)
+                retVal.StrainKey = new Guid?(instance.StrainKey.Value);
+            retVal.VersionKey = new Guid?(instance.ParentKey);
+
+            return retVal;
+        }
+
+        /// <summary>
+        /// A custom map to target method
+        /// </summary>
+        DbEntityVersion IModelMapper<NonPersonLivingSubject, DbEntityVersion>.MapToTarget(NonPersonLivingSubject instance)
+        {
+            // This is an explicit interface implementation, reachable only through
+            // IModelMapper<NonPersonLivingSubject, DbEntityVersion>, because the public
+            // MapToTarget returns DbNonPersonLivingSubject.
+            if (instance == null)
+                return null;
+
+            DbEntityVersion retVal = new DbEntityVersion();
+
+            if (instance.Key.HasValue)
+                retVal.Key = instance.Key.Value;
+            if (instance.TemplateKey.HasValue)
+                retVal.TemplateKey = new Guid?(instance.TemplateKey.Value);
+
+            if (instance.ClassConceptKey.HasValue)
+                retVal.ClassConceptKey = instance.ClassConceptKey.Value;
+            if (instance.DeterminerConceptKey.HasValue)
+                retVal.DeterminerConceptKey = instance.DeterminerConceptKey.Value;
+            if (instance.StatusConceptKey.HasValue)
+                retVal.StatusConceptKey = instance.StatusConceptKey.Value;
+            if (instance.TypeConceptKey.HasValue)
+                retVal.TypeConceptKey = new Guid?(instance.TypeConceptKey.Value);
+            
+            if (instance.VersionKey.HasValue)
+                retVal.VersionKey = instance.VersionKey.Value;
+            if (instance.CreationActKey.HasValue)
+                retVal.CreationActKey = new Guid?(instance.CreationActKey.Value);
+            if (instance.GeoTagKey.HasValue)
+                retVal.GeoTagKey = new Guid?(instance.GeoTagKey.Value);
+            // Names differ between model and row: VersionSequence is stored as VersionSequenceId
+            // and PreviousVersionKey as ReplacesVersionKey. Renaming either side means updating
+            // both methods.
+            if (instance.VersionSequence.HasValue)
+                retVal.VersionSequenceId = new long?(instance.VersionSequence.Value);
+            if (instance.PreviousVersionKey.HasValue)
+                retVal.ReplacesVersionKey = new Guid?(instance.PreviousVersionKey.Value);
+            // IsHeadVersion and CreationTime are copied unconditionally in both directions.
+            retVal.IsHeadVersion = instance.IsHeadVersion;
+            if (instance.CreatedByKey.HasValue)
+                retVal.CreatedByKey = instance.CreatedByKey.Value;
+            if (instance.ObsoletedByKey.HasValue)
+                retVal.ObsoletedByKey = new Guid?(instance.ObsoletedByKey.Value);
+            retVal.CreationTime = instance.CreationTime;
+            if (instance.ObsoletionTime.HasValue)
+                retVal.ObsoletionTime = new DateTimeOffset?(instance.ObsoletionTime.Value);
+
+            return retVal;
+        }
+
+        /// <summary>
+        /// A custom map to source method
+        /// </summary>
+        NonPersonLivingSubject IModelMapper<NonPersonLivingSubject, DbEntityVersion>.MapToSource(DbEntityVersion instance)
+        {
+            if (instance == null)
+                return null;
+
+            // Key, the class, determiner and status concept keys, VersionKey and CreatedByKey are
+            // non-nullable in the row. They are always set here, even if they were absent when the
+            // row was built.
+            NonPersonLivingSubject retVal = new NonPersonLivingSubject
+            {
+                Key = new Guid?(instance.Key)
+            };
+            if (instance.TemplateKey.HasValue)
+                retVal.TemplateKey = new Guid?(instance.TemplateKey.Value);
+            retVal.ClassConceptKey = new Guid?(instance.ClassConceptKey);
+            retVal.DeterminerConceptKey = new Guid?(instance.DeterminerConceptKey);
+            retVal.StatusConceptKey = new Guid?(instance.StatusConceptKey);
+            if (instance.TypeConceptKey.HasValue)
+                retVal.TypeConceptKey = new Guid?(instance.TypeConceptKey.Value);
+            retVal.VersionKey = new Guid?(instance.VersionKey);
+            if (instance.CreationActKey.HasValue)
+                retVal.CreationActKey = new Guid?(instance.CreationActKey.Value);
+            if (instance.GeoTagKey.HasValue)
+                retVal.GeoTagKey = new Guid?(instance.GeoTagKey.Value);
+            if (instance.VersionSequenceId.HasValue)
+                retVal.VersionSequence = new long?(instance.VersionSequenceId.Value);
+            if (instance.ReplacesVersionKey.HasValue)
+                retVal.PreviousVersionKey = new Guid?(instance.ReplacesVersionKey.Value);
+            retVal.IsHeadVersion = instance.IsHeadVersion;
+            retVal.CreatedByKey = new Guid?(instance.CreatedByKey);
+            if (instance.ObsoletedByKey.HasValue)
+                retVal.ObsoletedByKey = new Guid?(instance.ObsoletedByKey.Value);
+            retVal.CreationTime = instance.CreationTime;
+            if (instance.ObsoletionTime.HasValue)
+                retVal.ObsoletionTime = new DateTimeOffset?(instance.ObsoletionTime.Value);
+
+            return retVal;
+        }
+    }
+}
