@@ -1,0 +1,12 @@
+using System;
+
+namespace TormeRo.Core.Mail
+{
+    /// <summary>
+    /// Mail status flags.
+    /// </summary>
+    [Flags]
+    public enum MailStatusFlags
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using TormeRo.Core.Model.Security;
+using TormeRo.Persistence.Data.Model.Security;
+
+namespace TormeRo.Persistence.Data.Tests
+{
+    public class SecurityMapperTests
+    {
+        [Fact]
+        public void SecurityUserMapsToItsRowAndBack()
+        {
+            var mapper = Mapping.Find<SecurityUser, DbSecurityUser>();
+            var user = Mapping.Populate(new SecurityUser());
+
+            DbSecurityUser row = mapper.MapToTarget(user);
+            Mapping.AssertRowHolds(user, row);
+            Mapping.AssertSame(user, mapper.MapToSource(row));
+        }
+
+        [Fact]
+        public void SecurityUserReadsNoInvalidLoginAttemptsAsNone()
+        {
+            var mapper = Mapping.Find<SecurityUser, DbSecurityUser>();
+
+            SecurityUser user = mapper.MapToSource(new DbSecurityUser { UserName = "clerk", InvalidLoginAttempts = null });
+
+            Assert.Equal(0, user.InvalidLoginAttempts);
+            Assert.Equal("clerk", user.UserName);
+        }
+    }
+}
