@@ -1,8 +1,6 @@
 using TormeRo.Core.Model;
 using TormeRo.Core.Model.Entities;
 using TormeRo.Core.Model.Map;
-using TormeRo.Core.Services;
-using TormeRo.OrmLite.Providers;
 using TormeRo.Persistence.Data.Model.Entities;
 using System;
 

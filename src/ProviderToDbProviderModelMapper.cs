@@ -5,7 +5,6 @@ using TormeRo.Core.Model;
 using TormeRo.Core.Model.Entities;
 using TormeRo.Persistence.Data.Model.Entities;
 using TormeRo.Core.Model.Map;
-using TormeRo.Core.Interfaces;
 using TormeRo.Core.Model.Map.Builder;
 
 namespace TormeRo.Persistence.Data.ModelMap

@@ -1,6 +1,5 @@
 using TormeRo.Core.Model.Entities;
 using TormeRo.Core.Model.Map.Builder;
-using TormeRo.OrmLite;
 using TormeRo.Persistence.Data.Model.Entities;
 using System;
 using System.Linq;

@@ -9,33 +9,26 @@ namespace TormeRo.Persistence.Data.Tests
         public void MailMessageMapsToItsRowAndBack()
         {
             var mapper = Mapping.Find<MailMessage, DbMailMessage>();
-            var message = Mapping.Populate(new MailMessage());
 
-            DbMailMessage row = mapper.MapToTarget(message);
-            Mapping.AssertRowHolds(message, row, "From=FromInfo", "To=ToInfo", "TimeStamp=MessageUtc");
-            Mapping.AssertSame(message, mapper.MapToSource(row));
+            Mapping.AssertRoundTrip<MailMessage, DbMailMessage>(mapper, Mapping.Populate(new MailMessage()),
+                "From=FromInfo", "To=ToInfo", "TimeStamp=MessageUtc");
         }
 
         [Fact]
         public void MailboxMapsToItsRowAndBack()
         {
             var mapper = Mapping.Find<Mailbox, DbMailbox>();
-            var mailbox = Mapping.Populate(new Mailbox());
 
-            DbMailbox row = mapper.MapToTarget(mailbox);
-            Mapping.AssertRowHolds(mailbox, row);
-            Mapping.AssertSame(mailbox, mapper.MapToSource(row));
+            Mapping.AssertRoundTrip<Mailbox, DbMailbox>(mapper, Mapping.Populate(new Mailbox()));
         }
 
         [Fact]
         public void MailboxMailMessageMapsToItsRowAndBack()
         {
             var mapper = Mapping.Find<MailboxMailMessage, DbMailboxMessageAssociation>();
-            var link = Mapping.Populate(new MailboxMailMessage());
 
-            DbMailboxMessageAssociation row = mapper.MapToTarget(link);
-            Mapping.AssertRowHolds(link, row, "SourceEntityKey=SourceKey");
-            Mapping.AssertSame(link, mapper.MapToSource(row));
+            Mapping.AssertRoundTrip<MailboxMailMessage, DbMailboxMessageAssociation>(mapper, Mapping.Populate(new MailboxMailMessage()),
+                "SourceEntityKey=SourceKey");
         }
 
         [Fact]

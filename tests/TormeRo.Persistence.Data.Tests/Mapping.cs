@@ -52,30 +52,28 @@ namespace TormeRo.Persistence.Data.Tests
         }
 
         /// <summary>
-        /// Asserts that <paramref name="row"/> holds each value of <paramref name="model"/> that it has a
-        /// property of the same name for, and each pair "ModelName=RowName"; "-Name" leaves a same-named
-        /// property to the caller.
+        /// Maps <paramref name="model"/> to its <typeparamref name="TTarget"/> row and back through
+        /// <paramref name="mapper"/> as an IModelMapper&lt;TSource, TTarget&gt;, asserts that the row holds
+        /// each value of the model that it has a property of the same name for, and each pair
+        /// "ModelName=RowName", and that all of those come back. "~Name" is held in another form: it is
+        /// checked on the way back only.
         /// </summary>
-        public static void AssertRowHolds(object model, object row, params string[] renamed)
+        public static TTarget AssertRoundTrip<TSource, TTarget>(IModelMapper mapper, TSource model, params string[] renamed)
         {
-            var pairs = model.GetType().GetProperties()
-                .Where(p => row.GetType().GetProperty(p.Name) != null && !renamed.Contains("-" + p.Name))
-                .Select(p => (p.Name, p.Name))
-                .Concat(renamed.Where(r => r.Contains('=')).Select(r => r.Split('=')).Select(r => (r[0], r[1])));
+            var typed = Assert.IsAssignableFrom<IModelMapper<TSource, TTarget>>(mapper);
+            TTarget row = typed.MapToTarget(model);
+            var pairs = typeof(TSource).GetProperties()
+                .Where(p => typeof(TTarget).GetProperty(p.Name) != null && !renamed.Contains("~" + p.Name))
+                .Select(p => (Model: p.Name, Row: p.Name))
+                .Concat(renamed.Where(r => r.Contains('=')).Select(r => r.Split('=')).Select(r => (Model: r[0], Row: r[1])))
+                .ToList();
             foreach (var (m, r) in pairs)
                 Assert.True(Equal(Value(model, m), Value(row, r)), $"{m} is not held as {r}: {Value(model, m)} against {Value(row, r)}");
-        }
 
-        /// <summary>
-        /// Asserts that the named properties (all where none are named) of <paramref name="expected"/>
-        /// and <paramref name="actual"/> are equal.
-        /// </summary>
-        public static void AssertSame(object expected, object actual, params string[] names)
-        {
-            if (names.Length == 0)
-                names = expected.GetType().GetProperties().Select(p => p.Name).ToArray();
-            foreach (string name in names)
-                Assert.True(Equal(Value(expected, name), Value(actual, name)), $"{name}: {Value(expected, name)} came back as {Value(actual, name)}");
+            TSource back = typed.MapToSource(row);
+            foreach (string name in pairs.Select(p => p.Model).Concat(renamed.Where(r => r.StartsWith('~')).Select(r => r.Substring(1))))
+                Assert.True(Equal(Value(model, name), Value(back, name)), $"{name}: {Value(model, name)} came back as {Value(back, name)}");
+            return row;
         }
 
         private static object Value(object o, string name)

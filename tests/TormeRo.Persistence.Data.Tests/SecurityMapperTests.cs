@@ -9,11 +9,8 @@ namespace TormeRo.Persistence.Data.Tests
         public void SecurityUserMapsToItsRowAndBack()
         {
             var mapper = Mapping.Find<SecurityUser, DbSecurityUser>();
-            var user = Mapping.Populate(new SecurityUser());
 
-            DbSecurityUser row = mapper.MapToTarget(user);
-            Mapping.AssertRowHolds(user, row);
-            Mapping.AssertSame(user, mapper.MapToSource(row));
+            Mapping.AssertRoundTrip<SecurityUser, DbSecurityUser>(mapper, Mapping.Populate(new SecurityUser()));
         }
 
         [Fact]

@@ -10,22 +10,16 @@ namespace TormeRo.Persistence.Data.Tests
         public void RelationshipValidationRuleMapsToItsRowAndBack()
         {
             var mapper = Mapping.Find<RelationshipValidationRule, DbRelationshipValidationRule>();
-            var rule = Mapping.Populate(new RelationshipValidationRule());
 
-            DbRelationshipValidationRule row = mapper.MapToTarget(rule);
-            Mapping.AssertRowHolds(rule, row);
-            Mapping.AssertSame(rule, mapper.MapToSource(row));
+            Mapping.AssertRoundTrip<RelationshipValidationRule, DbRelationshipValidationRule>(mapper, Mapping.Populate(new RelationshipValidationRule()));
         }
 
         [Fact]
         public void BiDefinitionMapsToItsQueryResultAndBack()
         {
             var mapper = Mapping.Find<BiDefinition, DbBiQueryResult>();
-            var definition = Mapping.Populate(new BiDefinition());
 
-            DbBiQueryResult row = mapper.MapToTarget(definition);
-            Mapping.AssertRowHolds(definition, row);
-            Mapping.AssertSame(definition, mapper.MapToSource(row));
+            Mapping.AssertRoundTrip<BiDefinition, DbBiQueryResult>(mapper, Mapping.Populate(new BiDefinition()));
         }
     }
 }
