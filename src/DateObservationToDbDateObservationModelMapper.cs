@@ -1,4 +1,3 @@
-using TormeRo.Core.Exceptions;
 using TormeRo.Core.Model.DataTypes;
 using TormeRo.Core.Model.Map;
 using TormeRo.Core.Model.Map.Builder;

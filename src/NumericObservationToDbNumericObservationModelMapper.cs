@@ -13,7 +13,6 @@ using TormeRo.Core.Model.Security;
 using TormeRo.Persistence.Data.Model.Acts;
 using TormeRo.Persistence.Data.Model.Entities;
 using TormeRo.Persistence.Data.Model.Concepts;
-using TormeRo.Persistence.Data.Model.Extensions;
 using TormeRo.Core.Model.Map;
 
 namespace TormeRo.Persistence.Data.ModelMap

@@ -2,7 +2,6 @@ using System;
 
 using TormeRo.Core.Model.Map;
 using TormeRo.Core.Model.Acts;
-using TormeRo.Core.Model.Interfaces;
 using TormeRo.Core.Model;
 using TormeRo.Persistence.Data.Model.Acts;
 using TormeRo.Core.Model.Map.Builder;

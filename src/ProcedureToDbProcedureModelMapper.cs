@@ -1,5 +1,4 @@
 using TormeRo.Core.Model.Acts;
-using TormeRo.Core.Model.Extensibility;
 using TormeRo.Core.Model.Map;
 using TormeRo.Core.Model.Map.Builder;
 using TormeRo.Persistence.Data.Model;

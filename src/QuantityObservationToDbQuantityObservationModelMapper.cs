@@ -2,7 +2,6 @@ using TormeRo.Core.Model;
 using TormeRo.Core.Model.Acts;
 using TormeRo.Core.Model.Map.Builder;
 using TormeRo.Persistence.Data.Model.Acts;
-using TormeRo.Persistence.Data.Model.Extensions;
 using System;
 
 namespace TormeRo.Persistence.Data.ModelMap

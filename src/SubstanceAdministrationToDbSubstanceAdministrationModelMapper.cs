@@ -6,7 +6,6 @@ using TormeRo.Core.Model.Map;
 using TormeRo.Core.Model.Acts;
 using TormeRo.Core.Model.Entities;
 using TormeRo.Core.Model.Roles;
-using TormeRo.Core.Model.DataType;
 using TormeRo.Core.Model;
 using TormeRo.Persistence.Data.Model.Acts;
 using TormeRo.Persistence.Data.Model.Entities;
