@@ -1,4 +1,5 @@
 using TormeRo.Core.Mail;
+using TormeRo.Core.Model.Map;
 using TormeRo.Core.Model.Map.Builder;
 using TormeRo.Persistence.Data.Model.Mail;
 using TormeRo.Persistence.Data.Model.Security;
@@ -12,6 +13,16 @@ namespace TormeRo.Persistence.Data.Tests
         {
             Assert.Null(Mapping.Mapper.GetModelMapper(typeof(MailMessage), typeof(DbMailbox)));
             Assert.Null(Mapping.Mapper.GetModelMapper(typeof(DbMailMessage), typeof(MailMessage)));
+        }
+
+        [Fact]
+        public void KeepsTheSameOneOfTwoMappersForOnePairOnEveryRun()
+        {
+            IModelMapper first = new ModelMapper().GetModelMapper(typeof(Mailbox), typeof(DbMailbox));
+            IModelMapper second = new ModelMapper().GetModelMapper(typeof(Mailbox), typeof(DbMailbox));
+
+            Assert.IsType<TormeRo.Core.Model.Map.Ado.MailboxToDbMailboxModelMapper>(first);
+            Assert.IsType<TormeRo.Core.Model.Map.Ado.MailboxToDbMailboxModelMapper>(second);
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-
 namespace TormeRo.Core.Model.DataTypes
 {
     /// <summary>

@@ -1,4 +1,3 @@
-
 namespace TormeRo.Persistence.Data.Model.Acts
 {
     /// <summary>
