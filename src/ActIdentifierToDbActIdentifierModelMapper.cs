@@ -52,7 +52,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			{
 				// A wrong input type surfaces as ArgumentException, wrapping the cast failure as
 				// its inner exception.
-				throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(DbActIdentifier)}", nameof(instance), ex);
 			}
 
 			return MapToSource(instance);
@@ -77,7 +77,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception ex)
 			{
-				throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(ActIdentifier)}", nameof(instance), ex);
 			}
 
 			return MapToTarget(instance);
@@ -101,12 +101,11 @@ namespace TormeRo.Persistence.Data.ModelMap
 				retVal.TypeKey = instance.IdentifierTypeKey.Value;
 			if(instance.IdentityDomainKey.HasValue)
 				retVal.IdentityDomainKey = instance.IdentityDomainKey.Value;
-			// DateTimeOffset.DateTime drops the offset and keeps the clock time: 10:00 +02:00 is
-			// stored as 10:00, not 08:00 UTC.
+			// Dates are stored in UTC: 10:00 +02:00 is stored as 08:00.
 			if(instance.IssueDate.HasValue)
-				retVal.IssueDate = instance.IssueDate.Value.DateTime;
+				retVal.IssueDate = instance.IssueDate.Value.UtcDateTime;
 			if(instance.ExpiryDate.HasValue)
-				retVal.ExpiryDate = instance.ExpiryDate.Value.DateTime;
+				retVal.ExpiryDate = instance.ExpiryDate.Value.UtcDateTime;
 			retVal.CheckDigit = instance.CheckDigit;
 			retVal.Reliability = instance.Reliability;
 			if(instance.EffectiveVersionSequenceId.HasValue)
@@ -131,13 +130,11 @@ namespace TormeRo.Persistence.Data.ModelMap
 			if(instance.TypeKey.HasValue)
 				retVal.IdentifierTypeKey = instance.TypeKey.Value;
 			retVal.IdentityDomainKey = instance.IdentityDomainKey;
-			// The implicit DateTime to DateTimeOffset conversion gives a Local or Unspecified
-			// value the machine's local offset. A date written at 10:00 +02:00 reads back as 10:00
-			// in local time, so the original offset is not restored.
+			// The stored dates are UTC, so they read back as the same instant at offset +00:00.
 			if(instance.IssueDate.HasValue)
-				retVal.IssueDate = instance.IssueDate;
+				retVal.IssueDate = DateTime.SpecifyKind(instance.IssueDate.Value, DateTimeKind.Utc);
 			if(instance.ExpiryDate.HasValue)
-				retVal.ExpiryDate = instance.ExpiryDate;
+				retVal.ExpiryDate = DateTime.SpecifyKind(instance.ExpiryDate.Value, DateTimeKind.Utc);
 			retVal.CheckDigit = instance.CheckDigit;
 			retVal.Reliability = instance.Reliability;
 			retVal.EffectiveVersionSequenceId = instance.EffectiveVersionSequenceId;

@@ -72,7 +72,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception ex)
 			{
-				throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), ex);
+				throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbActParticipation)), "instance", ex);
 			}
 			return this.MapToSource(o2);
 		}
@@ -89,7 +89,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception ex)
 			{
-				throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), ex);
+				throw new ArgumentException(String.Format("Expected instance of {0}", typeof(ActParticipation)), "instance", ex);
 			}
 			return this.MapToTarget(o2);
 		}

@@ -91,11 +91,9 @@ namespace TormeRo.Persistence.Data.ModelMap
             retVal.Value = instance.Value;
             if (instance.IdentifierTypeKey.HasValue) { retVal.TypeKey = instance.IdentifierTypeKey.Value; }
             if (instance.IdentityDomainKey.HasValue) { retVal.IdentityDomainKey = instance.IdentityDomainKey.Value; }
-            // IssueDate and ExpiryDate hand the row only DateTimeOffset.DateTime. That keeps the
-            // clock time and drops the offset, so 10:00 at +02:00 reaches the row as 10:00, not as
-            // 08:00 UTC.
-            if (instance.IssueDate.HasValue) { retVal.IssueDate = instance.IssueDate.Value.DateTime; }
-            if (instance.ExpiryDate.HasValue) { retVal.ExpiryDate = instance.ExpiryDate.Value.DateTime; }
+            // IssueDate and ExpiryDate are stored in UTC: 10:00 at +02:00 reaches the row as 08:00.
+            if (instance.IssueDate.HasValue) { retVal.IssueDate = instance.IssueDate.Value.UtcDateTime; }
+            if (instance.ExpiryDate.HasValue) { retVal.ExpiryDate = instance.ExpiryDate.Value.UtcDateTime; }
             // CheckDigit and Reliability are copied unchanged in both directions. Nothing here
             // compares the check digit with Value.
             retVal.CheckDigit = instance.CheckDigit;
@@ -122,11 +120,9 @@ namespace TormeRo.Persistence.Data.ModelMap
             // IdentityDomainKey is assigned without a check. TypeKey, by contrast, is copied only
             // when the row has one.
             retVal.IdentityDomainKey = instance.IdentityDomainKey;
-            // Reading back turns the stored clock time into a DateTimeOffset. Because the offset
-            // was dropped on write, 10:00 written at +02:00 returns as 10:00 with whatever offset
-            // this conversion assigns, which need not be +02:00.
-            if (instance.IssueDate.HasValue) retVal.IssueDate = instance.IssueDate.Value;
-            if (instance.ExpiryDate.HasValue) retVal.ExpiryDate = instance.ExpiryDate.Value;
+            // The stored dates are UTC, so they read back as the same instant at offset +00:00.
+            if (instance.IssueDate.HasValue) retVal.IssueDate = DateTime.SpecifyKind(instance.IssueDate.Value, DateTimeKind.Utc);
+            if (instance.ExpiryDate.HasValue) retVal.ExpiryDate = DateTime.SpecifyKind(instance.ExpiryDate.Value, DateTimeKind.Utc);
             retVal.CheckDigit = instance.CheckDigit;
             retVal.Reliability = instance.Reliability;
             retVal.EffectiveVersionSequenceId = instance.EffectiveVersionSequenceId;

@@ -52,7 +52,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbNarrative)), nameof(instance), e);
             }
 
             // The static type of instance is DbNarrative, so this binds to the typed overload and
@@ -77,7 +77,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(Narrative)), nameof(instance), e);
             }
 
             return this.MapToTarget(instance);

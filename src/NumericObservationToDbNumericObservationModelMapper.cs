@@ -80,7 +80,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch(Exception e)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}",o.GetType() ),e);
+                throw new ArgumentException(String.Format("Expected instance of {0}",typeof(DbNumericObservation) ), "instance",e);
             }
             // nObject is statically a DbNumericObservation, so this calls the typed overload and
             // not this method again.
@@ -103,7 +103,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             {
                 // A model of the wrong type fails the same way as on the source side, wrapping the
                 // cast exception.
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}",o.GetType() ),e);
+                throw new ArgumentException(String.Format("Expected instance of {0}",typeof(NumericObservation) ), "instance",e);
             }
             // The cast result binds to the typed MapToTarget, which returns the
             // DbNumericObservation row.

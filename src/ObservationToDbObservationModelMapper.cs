@@ -42,7 +42,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch(Exception ex)
 			{
-				throw new ArgumentException(nameof (instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(DbObservation)}", nameof (instance), ex);
 			}
 			return this.MapToSource(instance);
         }
@@ -59,7 +59,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch(Exception ex)
 			{
-				throw new ArgumentException(nameof (instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(Observation)}", nameof (instance), ex);
 			}
 			return this.MapToTarget(instance);
         }

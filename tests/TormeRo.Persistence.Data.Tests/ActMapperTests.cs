@@ -243,8 +243,8 @@ namespace TormeRo.Persistence.Data.Tests
 
             DbActIdentifier row = Mapping.AssertRoundTrip<ActIdentifier, DbActIdentifier>(mapper, identifier,
                 "SourceEntityKey=SourceKey", "IdentifierTypeKey=TypeKey", "~IssueDate", "~ExpiryDate");
-            Assert.Equal(identifier.IssueDate.Value.DateTime, row.IssueDate);
-            Assert.Equal(identifier.ExpiryDate.Value.DateTime, row.ExpiryDate);
+            Assert.Equal(identifier.IssueDate.Value.UtcDateTime, row.IssueDate);
+            Assert.Equal(identifier.ExpiryDate.Value.UtcDateTime, row.ExpiryDate);
         }
 
         [Theory]

@@ -260,8 +260,8 @@ namespace TormeRo.Persistence.Data.Tests
 
             DbEntityIdentifier row = Mapping.AssertRoundTrip<EntityIdentifier, DbEntityIdentifier>(mapper, identifier,
                 "SourceEntityKey=SourceKey", "IdentifierTypeKey=TypeKey", "~IssueDate", "~ExpiryDate");
-            Assert.Equal(identifier.IssueDate.Value.DateTime, row.IssueDate);
-            Assert.Equal(identifier.ExpiryDate.Value.DateTime, row.ExpiryDate);
+            Assert.Equal(identifier.IssueDate.Value.UtcDateTime, row.IssueDate);
+            Assert.Equal(identifier.ExpiryDate.Value.UtcDateTime, row.ExpiryDate);
         }
 
         public static TheoryData<DatePrecision, string> Precisions => new TheoryData<DatePrecision, string>
