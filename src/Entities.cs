@@ -58,7 +58,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception e)
 			{
-				throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+				throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Persistence.Data.Model.Entities.DbContainer)), "instance", e);
 			}
 			// Overload resolution binds to the public DbContainer overload, so this entry point
 			// only ever reaches the DbContainer mapping, matching TargetType. The DbEntityVersion
@@ -85,7 +85,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception e)
 			{
-				throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+				throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Core.Model.Entities.Container)), "instance", e);
 			}
 			// Binds to the public Container-to-DbContainer overload, so the version and material
 			// rows are never produced from here.
@@ -354,7 +354,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception e)
 			{
-				throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+				throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Persistence.Data.Model.Entities.DbPersonLanguageCommunication)), "instance", e);
 			}
 			return this.MapToSource(instance);
 		}
@@ -378,7 +378,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception e)
 			{
-				throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+				throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Core.Model.Entities.PersonLanguageCommunication)), "instance", e);
 			}
 			return this.MapToTarget(instance);
 		}

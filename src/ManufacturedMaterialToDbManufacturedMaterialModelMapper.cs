@@ -53,7 +53,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType().ToString()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbManufacturedMaterial).ToString()}", nameof(instance), e);
             }
 
             // The call binds to the DbManufacturedMaterial overload because instance is statically
@@ -78,7 +78,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType().ToString()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(ManufacturedMaterial).ToString()}", nameof(instance), e);
             }
 
             // The statically typed ManufacturedMaterial variable selects the typed overload

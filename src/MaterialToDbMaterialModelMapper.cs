@@ -53,7 +53,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType().ToString()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbMaterial).ToString()}", nameof(instance), e);
             }
 
             // The call binds to the DbMaterial overload because instance is statically typed
@@ -79,7 +79,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType().ToString()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(Material).ToString()}", nameof(instance), e);
             }
 
             // The statically typed Material variable selects the typed overload instead of

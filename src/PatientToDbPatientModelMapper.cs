@@ -53,7 +53,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbPatient)}", "instance", e);
             }
             return this.MapToSource(p);
         }
@@ -75,7 +75,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(Patient)}", "instance", e);
             }
             return this.MapToTarget(p);
         }

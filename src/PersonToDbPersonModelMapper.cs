@@ -64,7 +64,7 @@ IModelMapper<TormeRo.Core.Model.Entities.Person, TormeRo.Persistence.Data.Model.
             }
             catch (Exception ex)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), ex);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Persistence.Data.Model.Entities.DbPerson)), "instance", ex);
             }
             // Overload resolution picks the public DbPerson overload. The explicit DbEntityVersion
             // mapping is never chosen here.
@@ -84,7 +84,7 @@ IModelMapper<TormeRo.Core.Model.Entities.Person, TormeRo.Persistence.Data.Model.
             }
             catch (Exception ex)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), ex);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Core.Model.Entities.Person)), "instance", ex);
             }
             return this.MapToTarget(instance);
         }
