@@ -56,7 +56,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbConceptName)), "instance", e);
             }
             return this.MapToSource(instance);
         }
@@ -74,7 +74,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(ConceptName)), "instance", e);
             }
             return this.MapToTarget(instance);
         }
