@@ -53,7 +53,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			{
 				// A failed cast is rethrown as ArgumentException, with the original cast error
 				// kept as the inner exception.
-				throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(DbActExtension)}", nameof(instance), ex);
 			}
 
 			return MapToSource(instance);
@@ -78,7 +78,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception ex)
 			{
-				throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(ActExtension)}", nameof(instance), ex);
 			}
 
 			return MapToTarget(instance);

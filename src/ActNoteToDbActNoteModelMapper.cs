@@ -53,7 +53,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			{
 				// A wrong input type becomes ArgumentException, with the cast failure kept as the
 				// inner exception.
-				throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(DbActNote)}", nameof(instance), ex);
 			}
 
 			return MapToSource(instance);
@@ -78,7 +78,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception ex)
 			{
-				throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(ActNote)}", nameof(instance), ex);
 			}
 
 			return MapToTarget(instance);

@@ -55,7 +55,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			{
 				// A cast failure is wrapped in ArgumentException, with the original exception as
 				// the inner one.
-				throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(DbActRelationship)}", nameof(instance), ex);
 			}
 
 			return MapToSource(instance);
@@ -80,7 +80,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception ex)
 			{
-				throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(ActRelationship)}", nameof(instance), ex);
 			}
 
 			return MapToTarget(instance);

@@ -53,7 +53,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			{
 				// Cast failures are reported as ArgumentException, keeping the original error as
 				// the inner exception.
-				throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(DbActTag)}", nameof(instance), ex);
 			}
 
 			return MapToSource(instance);
@@ -78,7 +78,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception ex)
 			{
-				throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(ActTag)}", nameof(instance), ex);
 			}
 
 			return MapToTarget(instance);

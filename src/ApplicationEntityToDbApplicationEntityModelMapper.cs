@@ -54,7 +54,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             try
             { source = (DbApplicationEntity)o; }
             catch (Exception e)
-            { throw new ArgumentException(String.Format("Expected instance of {0}", o.GetType()), "instance", e); }
+            { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbApplicationEntity)), "instance", e); }
             // Binds to the public DbApplicationEntity overload. The DbEntityVersion mapping is an
             // explicit interface member, so it is reached only through that interface.
             return this.MapToSource(source);
@@ -67,7 +67,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             try
             { source = (ApplicationEntity)o; }
             catch (Exception e)
-            { throw new ArgumentException(String.Format("Expected instance of {0}", o.GetType()), "instance", e); }
+            { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(ApplicationEntity)), "instance", e); }
             return this.MapToTarget(source);
         }
 

@@ -33,7 +33,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {    
-                throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbAssigningAuthority)), nameof(instance), e);
             }
             // The typed local makes this bind to the typed overload rather than recurse.
             return this.MapToSource(instance);
@@ -48,7 +48,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(AssigningAuthority)), nameof(instance), e);
             }
             return this.MapToTarget(instance);
         }

@@ -57,7 +57,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (global::System.Exception e)
             {
-                throw new global::System.ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new global::System.ArgumentException(string.Format("Expected instance of {0}", typeof(DbBooleanObservation)), "instance", e);
             }
             return this.MapToSource(obj);
         }
@@ -75,7 +75,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (global::System.Exception e)
             {
-                throw new global::System.ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new global::System.ArgumentException(string.Format("Expected instance of {0}", typeof(BooleanObservation)), "instance", e);
             }
             return this.MapToTarget(obj);
         }

@@ -56,7 +56,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Persistence.Data.Model.Concepts.DbCodeSystem)), "instance", e);
             }
             // obj has the static type DbCodeSystem, so this call binds to the typed overload;
             // passing o instead would call this method again without end.
@@ -78,7 +78,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Core.Model.DataTypes.CodeSystem)), "instance", e);
             }
             return this.MapToTarget(obj);
         }

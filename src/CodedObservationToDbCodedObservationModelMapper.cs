@@ -79,7 +79,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch(Exception e)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}",o.GetType() ),e);
+                throw new ArgumentException(String.Format("Expected instance of {0}",typeof(DbCodedObservation) ), "instance",e);
             }
             // nObject is typed as DbCodedObservation, so overload resolution picks the typed
             // MapToSource and does not recurse.
@@ -100,7 +100,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch(Exception e)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}",o.GetType() ),e);
+                throw new ArgumentException(String.Format("Expected instance of {0}",typeof(CodedObservation) ), "instance",e);
             }
             // The cast result selects the typed MapToTarget that builds a DbCodedObservation.
             return this.MapToTarget(nObject);

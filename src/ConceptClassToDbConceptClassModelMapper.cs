@@ -36,7 +36,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			// A wrong input type is rethrown as an ArgumentException, with the cast failure as its
 			// inner exception.
 			try { instance= (TormeRo.Persistence.Data.Model.Concepts.DbConceptClass)o; }
-			catch(Exception e ) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e); }
+			catch(Exception e ) { throw new ArgumentException($"Expected instance of {typeof(TormeRo.Persistence.Data.Model.Concepts.DbConceptClass)}", nameof(instance), e); }
 			
 			return this.MapToSource(instance);
 		}
@@ -53,7 +53,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			TormeRo.Core.Model.DataTypes.ConceptClass instance;
 			
 			try { instance= (TormeRo.Core.Model.DataTypes.ConceptClass)o; }
-			catch(Exception e ) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e); }
+			catch(Exception e ) { throw new ArgumentException($"Expected instance of {typeof(TormeRo.Core.Model.DataTypes.ConceptClass)}", nameof(instance), e); }
 			
 			return this.MapToTarget(instance);
 		}

@@ -51,7 +51,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             {
                 // A cast failure is rethrown as ArgumentException, with the InvalidCastException
                 // kept as its inner exception.
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(Model.Extensibility.DbConceptExtension)), "instance", e);
             }
             return this.MapToSource(obj);
         }
@@ -71,7 +71,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(Core.Model.DataTypes.ConceptExtension)), "instance", e);
             }
             return this.MapToTarget(obj);
         }

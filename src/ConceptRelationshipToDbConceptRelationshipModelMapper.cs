@@ -51,7 +51,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Persistence.Data.Model.Concepts.DbConceptRelationship)), "instance", e);
             }
             // obj is typed as DbConceptRelationship so overload resolution picks the typed
             // MapToSource instead of this method.
@@ -73,7 +73,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Core.Model.DataTypes.ConceptRelationship)), "instance", e);
             }
             return this.MapToTarget(obj);
         }

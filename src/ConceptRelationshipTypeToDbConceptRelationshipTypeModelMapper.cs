@@ -52,7 +52,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Persistence.Data.Model.Concepts.DbConceptRelationshipType)), "instance", e);
             }
             // The concrete static type of obj selects the typed overload; without it this call
             // would recurse into itself.
@@ -74,7 +74,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(TormeRo.Core.Model.DataTypes.ConceptRelationshipType)), "instance", e);
             }
             return this.MapToTarget(obj);
         }

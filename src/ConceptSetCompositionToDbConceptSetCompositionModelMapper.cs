@@ -36,7 +36,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			// A non-composition argument produces an ArgumentException that carries the cast
 			// failure inside it.
 			try { instance= (TormeRo.Persistence.Data.Model.Concepts.DbConceptSetComposition)o; }
-			catch(Exception e ) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e); }
+			catch(Exception e ) { throw new ArgumentException($"Expected instance of {typeof(TormeRo.Persistence.Data.Model.Concepts.DbConceptSetComposition)}", nameof(instance), e); }
 			
 			return this.MapToSource(instance);
 		}
@@ -51,7 +51,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			TormeRo.Core.Model.DataTypes.ConceptSetComposition instance;
 			
 			try { instance= (TormeRo.Core.Model.DataTypes.ConceptSetComposition)o; }
-			catch(Exception e ) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e); }
+			catch(Exception e ) { throw new ArgumentException($"Expected instance of {typeof(TormeRo.Core.Model.DataTypes.ConceptSetComposition)}", nameof(instance), e); }
 			
 			return this.MapToTarget(instance);
 		}

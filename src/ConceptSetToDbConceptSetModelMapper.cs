@@ -38,7 +38,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			// A cast failure is wrapped in an ArgumentException whose inner exception is the
 			// original cast error.
 			try { instance= (TormeRo.Persistence.Data.Model.Concepts.DbConceptSet)o; }
-			catch(Exception e ) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e); }
+			catch(Exception e ) { throw new ArgumentException($"Expected instance of {typeof(TormeRo.Persistence.Data.Model.Concepts.DbConceptSet)}", nameof(instance), e); }
 			
 			return this.MapToSource(instance);
 		}
@@ -53,7 +53,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			TormeRo.Core.Model.DataTypes.ConceptSet instance;
 			
 			try { instance= (TormeRo.Core.Model.DataTypes.ConceptSet)o; }
-			catch(Exception e ) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e); }
+			catch(Exception e ) { throw new ArgumentException($"Expected instance of {typeof(TormeRo.Core.Model.DataTypes.ConceptSet)}", nameof(instance), e); }
 			
 			return this.MapToTarget(instance);
 		}

@@ -50,7 +50,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             {
                 // A cast failure is rethrown as ArgumentException, with the InvalidCastException
                 // kept as its inner exception.
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(Model.Extensibility.DbConceptTag)), "instance", e);
             }
             return this.MapToSource(obj);
         }
@@ -70,7 +70,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(Core.Model.DataTypes.ConceptTag)), "instance", e);
             }
             return this.MapToTarget(obj);
         }

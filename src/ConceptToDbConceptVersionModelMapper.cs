@@ -36,7 +36,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			// A record of any other type is reported as an ArgumentException wrapping the cast
 			// error.
 			try { instance= (TormeRo.Persistence.Data.Model.Concepts.DbConceptVersion)o; }
-			catch(Exception e ) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e); }
+			catch(Exception e ) { throw new ArgumentException($"Expected instance of {typeof(TormeRo.Persistence.Data.Model.Concepts.DbConceptVersion)}", nameof(instance), e); }
 			
 			return this.MapToSource(instance);
 		}
@@ -51,7 +51,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			TormeRo.Core.Model.DataTypes.Concept instance;
 			
 			try { instance= (TormeRo.Core.Model.DataTypes.Concept)o; }
-			catch(Exception e ) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e); }
+			catch(Exception e ) { throw new ArgumentException($"Expected instance of {typeof(TormeRo.Core.Model.DataTypes.Concept)}", nameof(instance), e); }
 			
 			return this.MapToTarget(instance);
 		}

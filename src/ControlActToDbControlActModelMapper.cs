@@ -55,7 +55,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(Model.Acts.DbControlAct)), "instance", e);
             }
             // This resolves to the public DbControlAct overload. The DbActVersion mapping is an
             // explicit interface implementation, so it cannot be called through this.
@@ -78,7 +78,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(Core.Model.Acts.ControlAct)), "instance", e);
             }
             // This routes to the DbControlAct overload. The DbActVersion mapping is reachable only
             // through IModelMapper<ControlAct, DbActVersion>.

@@ -56,7 +56,7 @@ namespace TormeRo.Persistence.Data.ModelMap
                 }
                 catch (Exception e)
                 {
-                    throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                    throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbDateObservation)), nameof(instance), e);
                 }
                 // instance is statically a DbDateObservation, so this call resolves to the typed
                 // overload rather than recursing into this method.
@@ -82,7 +82,7 @@ namespace TormeRo.Persistence.Data.ModelMap
                 }
                 catch (Exception e)
                 {
-                    throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                    throw new ArgumentException(String.Format("Expected instance of {0}", typeof(A.DateObservation)), nameof(instance), e);
                 }
                 return this.MapToTarget(instance);
             }

@@ -54,7 +54,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             try
             { source = (DbDeviceEntity)o; }
             catch (Exception e)
-            { throw new ArgumentException(String.Format("Expected instance of {0}", o.GetType()), "instance", e); }
+            { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbDeviceEntity)), "instance", e); }
             // Resolves to the public DbDeviceEntity overload. The version-row mapping can only be
             // called through its explicit interface.
             return this.MapToSource(source);
@@ -67,7 +67,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             try
             { source = (DeviceEntity)o; }
             catch (Exception e)
-            { throw new ArgumentException(String.Format("Expected instance of {0}", o.GetType()), "instance", e); }
+            { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DeviceEntity)), "instance", e); }
             return this.MapToTarget(source);
         }
 

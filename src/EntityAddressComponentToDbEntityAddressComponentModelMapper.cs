@@ -58,7 +58,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbEntityAddressComponent)}", nameof(instance), e);
             }
             return this.MapToSource(instance);
         }
@@ -75,7 +75,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(EntityAddressComponent)}", nameof(instance), e);
             }
             return this.MapToTarget(instance);
         }

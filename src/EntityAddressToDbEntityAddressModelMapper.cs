@@ -61,7 +61,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbEntityAddress)}", nameof(instance), e);
             }
             return this.MapToSource(instance);
         }
@@ -78,7 +78,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(EntityAddress)}", nameof(instance), e);
             }
             return this.MapToTarget(instance);
         }

@@ -35,7 +35,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {    
-                throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbEntityExtension)), nameof(instance), e);
             }
             // The typed local selects the typed overload, so this does not recurse.
             return this.MapToSource(instance);
@@ -50,7 +50,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(EntityExtension)), nameof(instance), e);
             }
             return this.MapToTarget(instance);
         }

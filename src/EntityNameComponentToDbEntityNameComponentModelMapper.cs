@@ -52,7 +52,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbEntityNameComponent)), "instance", e);
             }
             return this.MapToSource(instance);
         }
@@ -70,7 +70,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(EntityNameComponent)), "instance", e);
             }
             return this.MapToTarget(instance);
         }

@@ -34,7 +34,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {    
-                throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbEntityNote)), nameof(instance), e);
             }
             // Binds to the typed overload because the local is declared as DbEntityNote.
             return this.MapToSource(instance);
@@ -49,7 +49,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(EntityNote)), nameof(instance), e);
             }
             return this.MapToTarget(instance);
         }

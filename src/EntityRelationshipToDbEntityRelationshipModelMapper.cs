@@ -56,7 +56,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbEntityRelationship)}", nameof(instance), e);
             }
             return this.MapToSource(instance);
         }
@@ -73,7 +73,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(EntityRelationship)}", nameof(instance), e);
             }
             return this.MapToTarget(instance);
         }

@@ -50,7 +50,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbEntityTag)}", nameof(instance), e);
             }
             return MapToSource(instance);
         }
@@ -69,7 +69,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(EntityTag)}", nameof(instance), e);
             }
             return MapToTarget(instance);
         }

@@ -48,7 +48,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbExtensionType)}", nameof(instance), e);
             }
             return MapToSource(instance);
         }
@@ -67,7 +67,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(ExtensionType)}", nameof(instance), e);
             }
             return MapToTarget(instance);
         }

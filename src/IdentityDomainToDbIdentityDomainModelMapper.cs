@@ -33,7 +33,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {    
-                throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbIdentityDomain)), nameof(instance), e);
             }
             // The local is typed as DbIdentityDomain, so this call binds to the typed overload
             // instead of calling this method again.
@@ -49,7 +49,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(IdentityDomain)), nameof(instance), e);
             }
             return this.MapToTarget(instance);
         }

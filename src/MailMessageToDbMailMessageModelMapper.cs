@@ -55,7 +55,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		throw new ArgumentNullException(nameof(o));
 	    DbMailMessage instance = null;
 	    try { instance =(DbMailMessage)o; }
-	    catch(Exception e) { throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);}
+	    catch(Exception e) { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbMailMessage)), nameof(instance), e);}
 	    return this.MapToSource(instance);
 	}
 
@@ -68,7 +68,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		throw new ArgumentNullException(nameof(o));
 	    TormeRo.Core.Mail.MailMessage instance = null;
 	    try { instance =(TormeRo.Core.Mail.MailMessage)o; }
-	    catch(Exception e) { throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);}
+	    catch(Exception e) { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(TormeRo.Core.Mail.MailMessage)), nameof(instance), e);}
 	    return this.MapToTarget(instance);
 	}
 

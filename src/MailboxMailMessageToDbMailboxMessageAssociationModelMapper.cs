@@ -54,7 +54,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		throw new ArgumentNullException(nameof(o));
 	    DbMailboxMessageAssociation instance = null;
 	    try { instance =(DbMailboxMessageAssociation)o; }
-	    catch(Exception e) { throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);}
+	    catch(Exception e) { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbMailboxMessageAssociation)), nameof(instance), e);}
 	    return this.MapToSource(instance);
 	}
 
@@ -67,7 +67,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		throw new ArgumentNullException(nameof(o));
 	    TormeRo.Core.Mail.MailboxMailMessage instance = null;
 	    try { instance =(TormeRo.Core.Mail.MailboxMailMessage)o; }
-	    catch(Exception e) { throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);}
+	    catch(Exception e) { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(TormeRo.Core.Mail.MailboxMailMessage)), nameof(instance), e);}
 	    return this.MapToTarget(instance);
 	}
 

@@ -54,7 +54,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		throw new ArgumentNullException(nameof(o));
 	    DbMailbox instance = null;
 	    try { instance =(DbMailbox)o; }
-	    catch(Exception e) { throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);}
+	    catch(Exception e) { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbMailbox)), nameof(instance), e);}
 	    return this.MapToSource(instance);
 	}
 
@@ -67,7 +67,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		throw new ArgumentNullException(nameof(o));
 	    TormeRo.Core.Mail.Mailbox instance = null;
 	    try { instance =(TormeRo.Core.Mail.Mailbox)o; }
-	    catch(Exception e) { throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);}
+	    catch(Exception e) { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(TormeRo.Core.Mail.Mailbox)), nameof(instance), e);}
 	    return this.MapToTarget(instance);
 	}
 

@@ -61,7 +61,7 @@ namespace TormeRo.Persistence.Data.ModelMap
                 // fails and is rethrown as an ArgumentException wrapping the InvalidCastException.
                 instance = (DbOrganization)o;
             }
-            catch (Exception ex) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex); }
+            catch (Exception ex) { throw new ArgumentException($"Expected instance of {typeof(DbOrganization)}", nameof(instance), ex); }
             // The typed DbOrganization overload is chosen because instance is statically
             // DbOrganization, so the DbEntityVersion mapping is never reached from here.
             return this.MapToSource(instance);
@@ -78,7 +78,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             {
                 instance = (Core.Model.Entities.Organization)o;
             }
-            catch (Exception ex) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex); }
+            catch (Exception ex) { throw new ArgumentException($"Expected instance of {typeof(Core.Model.Entities.Organization)}", nameof(instance), ex); }
             return this.MapToTarget(instance);
         }
         #endregion

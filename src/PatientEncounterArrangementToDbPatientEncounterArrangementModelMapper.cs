@@ -41,7 +41,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch(Exception ex)
 			{
-				throw new ArgumentException(nameof (instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(DbPatientEncounterArrangement)}", nameof (instance), ex);
 			}
 			return this.MapToSource(instance);
         }
@@ -58,7 +58,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch(Exception ex)
 			{
-				throw new ArgumentException(nameof (instance), $"Expected instance of {o.GetType()}", ex);
+				throw new ArgumentException($"Expected instance of {typeof(PatientEncounterArrangement)}", nameof (instance), ex);
 			}
 			return this.MapToTarget(instance);
         }

@@ -41,7 +41,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbPatientEncounter)}", "instance", e);
             }
             // The local is DbPatientEncounter, so this binds to the typed overload and does not
             // recurse.
@@ -58,7 +58,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(PatientEncounter)}", "instance", e);
             }
             return this.MapToTarget(target);
         }

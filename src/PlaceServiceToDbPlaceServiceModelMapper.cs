@@ -55,7 +55,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             {
                 instance = (DbPlaceService)o;
             }
-            catch (Exception ex) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex); }
+            catch (Exception ex) { throw new ArgumentException($"Expected instance of {typeof(DbPlaceService)}", nameof(instance), ex); }
             return this.MapToSource(instance);
         }
 
@@ -74,7 +74,7 @@ namespace TormeRo.Persistence.Data.ModelMap
                 // ArgumentException wrapping the InvalidCastException.
                 instance = (Core.Model.Entities.PlaceService)o;
             }
-            catch (Exception ex) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex); }
+            catch (Exception ex) { throw new ArgumentException($"Expected instance of {typeof(Core.Model.Entities.PlaceService)}", nameof(instance), ex); }
             return this.MapToTarget(instance);
         }
         #endregion

@@ -61,7 +61,7 @@ namespace TormeRo.Persistence.Data.ModelMap
                 // as an ArgumentException wrapping the InvalidCastException.
                 instance = (DbPlace)o;
             }
-            catch (Exception ex) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex); }
+            catch (Exception ex) { throw new ArgumentException($"Expected instance of {typeof(DbPlace)}", nameof(instance), ex); }
             return this.MapToSource(instance);
         }
 
@@ -76,7 +76,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             {
                 instance = (Core.Model.Entities.Place)o;
             }
-            catch (Exception ex) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", ex); }
+            catch (Exception ex) { throw new ArgumentException($"Expected instance of {typeof(Core.Model.Entities.Place)}", nameof(instance), ex); }
             return this.MapToTarget(instance);
         }
         #endregion

@@ -42,7 +42,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbProcedure)}", "instance", e);
             }
             // The local is statically typed as DbProcedure, so this binds to the typed overload
             // rather than recursing into this method.
@@ -59,7 +59,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(Procedure)}", "instance", e);
             }
             return this.MapToTarget(target);
         }

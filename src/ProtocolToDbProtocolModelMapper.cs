@@ -47,7 +47,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbProtocol)}", "instance", e);
             }
             // The static type DbProtocol selects the typed overload, so this does not call back
             // into this method.
@@ -68,7 +68,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(Protocol)}", "instance", e);
             }
             return this.MapToTarget(instance);
         }

@@ -66,7 +66,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbProvider)), "instance", e);
             }
             // Always uses the DbProvider overload. The DbEntityVersion and DbPerson mappings are
             // explicit interface members, reachable only through those interface types.
@@ -87,7 +87,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", string.Format("Expected instance of {0}", o.GetType()), e);
+                throw new ArgumentException(string.Format("Expected instance of {0}", typeof(Provider)), "instance", e);
             }
             // Always produces a DbProvider, matching TargetType, even though the class can also
             // produce entity version and person rows.

@@ -42,7 +42,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             DbQuantityObservation obj;
             // A wrong runtime type is rethrown as ArgumentException with the cast failure kept as
             // the inner exception.
-            try { obj = (DbQuantityObservation)o; } catch (Exception e) { throw new ArgumentException("instance", $"Expected instance of { o.GetType()}", e); }
+            try { obj = (DbQuantityObservation)o; } catch (Exception e) { throw new ArgumentException($"Expected instance of { typeof(DbQuantityObservation)}", "instance", e); }
             return MapToSource(obj);
         }
 
@@ -51,7 +51,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             if (o == null)
                 throw new ArgumentNullException(nameof(o));
             TormeRo.Core.Model.Acts.QuantityObservation obj;
-            try { obj = (TormeRo.Core.Model.Acts.QuantityObservation)o; } catch (Exception e) { throw new ArgumentException("instance", $"Expected instance of { o.GetType()}", e); }
+            try { obj = (TormeRo.Core.Model.Acts.QuantityObservation)o; } catch (Exception e) { throw new ArgumentException($"Expected instance of { typeof(TormeRo.Core.Model.Acts.QuantityObservation)}", "instance", e); }
             return MapToTarget(obj);
         }
 

@@ -54,7 +54,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		throw new ArgumentNullException(nameof(o));
 	    DbSecurityChallenge instance = null;
 	    try { instance =(DbSecurityChallenge)o; }
-	    catch(Exception e) { throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);}
+	    catch(Exception e) { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbSecurityChallenge)), nameof(instance), e);}
 	    return this.MapToSource(instance);
 	}
 
@@ -67,7 +67,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		throw new ArgumentNullException(nameof(o));
 	    TormeRo.Core.Model.Security.SecurityChallenge instance = null;
 	    try { instance =(TormeRo.Core.Model.Security.SecurityChallenge)o; }
-	    catch(Exception e) { throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);}
+	    catch(Exception e) { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(TormeRo.Core.Model.Security.SecurityChallenge)), nameof(instance), e);}
 	    return this.MapToTarget(instance);
 	}
 

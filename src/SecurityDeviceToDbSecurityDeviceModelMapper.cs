@@ -34,7 +34,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		public object MapToSource(object o)
 		{
 			if(o == null) throw new System.ArgumentNullException(nameof(o));
-			if(!(o is TormeRo.Persistence.Data.Model.Security.DbSecurityDevice)) throw new System.ArgumentException("instance", $"Expected instance of {o.GetType()}");
+			if(!(o is TormeRo.Persistence.Data.Model.Security.DbSecurityDevice)) throw new System.ArgumentException($"Expected instance of {typeof(TormeRo.Persistence.Data.Model.Security.DbSecurityDevice)}", "instance");
 			return this.MapToSource((TormeRo.Persistence.Data.Model.Security.DbSecurityDevice)o);
 		}
 	 
@@ -44,7 +44,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		public object MapToTarget(object o)
 		{
 			if(o == null) throw new ArgumentNullException(nameof(o));
-			if(!(o is TormeRo.Core.Model.Security.SecurityDevice)) throw new System.ArgumentException("instance", $"Expected instance of {o.GetType()}");
+			if(!(o is TormeRo.Core.Model.Security.SecurityDevice)) throw new System.ArgumentException($"Expected instance of {typeof(TormeRo.Core.Model.Security.SecurityDevice)}", "instance");
 			return this.MapToTarget((TormeRo.Core.Model.Security.SecurityDevice)o);
 		}
 	 

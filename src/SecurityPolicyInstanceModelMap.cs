@@ -50,7 +50,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception ex)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), ex);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbSecurityRolePolicy)), "instance", ex);
             }
             // The local is statically typed as DbSecurityRolePolicy, so this binds to the typed
             // overload. Passing it as object would call this method again and recurse without end.
@@ -67,7 +67,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception ex)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), ex);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(SecurityPolicyInstance)), "instance", ex);
             }
             return this.MapToTarget(instance);
         }
@@ -229,7 +229,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception ex)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), ex);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbSecurityDevicePolicy)), "instance", ex);
             }
             // The device-typed local selects the typed overload. An object-typed argument would
             // re-enter this method without end.
@@ -246,7 +246,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception ex)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), ex);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(SecurityPolicyInstance)), "instance", ex);
             }
             return this.MapToTarget(instance);
         }
@@ -403,7 +403,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception ex)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), ex);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbSecurityApplicationPolicy)), "instance", ex);
             }
             // The application-typed local selects the typed overload. An object-typed argument
             // would re-enter this method without end.
@@ -420,7 +420,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception ex)
             {
-                throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), ex);
+                throw new ArgumentException(String.Format("Expected instance of {0}", typeof(SecurityPolicyInstance)), "instance", ex);
             }
             return this.MapToTarget(instance);
         }

@@ -37,7 +37,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			// A wrong runtime type is rethrown as an ArgumentException, with the failed cast kept
 			// as its inner exception.
 			try { instance= (TormeRo.Persistence.Data.Model.Security.DbSecurityPolicy)o; }
-			catch(Exception e ) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e); }
+			catch(Exception e ) { throw new ArgumentException($"Expected instance of {typeof(TormeRo.Persistence.Data.Model.Security.DbSecurityPolicy)}", nameof(instance), e); }
 			
 			return this.MapToSource(instance);
 		}
@@ -52,7 +52,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			TormeRo.Core.Model.Security.SecurityPolicy instance;
 			
 			try { instance= (TormeRo.Core.Model.Security.SecurityPolicy)o; }
-			catch(Exception e ) { throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e); }
+			catch(Exception e ) { throw new ArgumentException($"Expected instance of {typeof(TormeRo.Core.Model.Security.SecurityPolicy)}", nameof(instance), e); }
 			
 			return this.MapToTarget(instance);
 		}

@@ -31,14 +31,14 @@ namespace TormeRo.Persistence.Data.ModelMap
 		public object MapToSource(object o)
 		{
 			if(o == null) throw new System.ArgumentNullException(nameof(o));
-			if(!(o is TormeRo.Persistence.Data.Model.Security.DbSecurityProvenance)) throw new System.ArgumentException("instance", $"Expected instance of {o.GetType()}");
+			if(!(o is TormeRo.Persistence.Data.Model.Security.DbSecurityProvenance)) throw new System.ArgumentException($"Expected instance of {typeof(TormeRo.Persistence.Data.Model.Security.DbSecurityProvenance)}", "instance");
 			return this.MapToSource((TormeRo.Persistence.Data.Model.Security.DbSecurityProvenance)o);
 		}
 	 
 		public object MapToTarget(object o)
 		{
 			if(o == null) throw new ArgumentNullException(nameof(o));
-			if(!(o is TormeRo.Core.Model.Security.SecurityProvenance)) throw new System.ArgumentException("instance", $"Expected instance of {o.GetType()}");
+			if(!(o is TormeRo.Core.Model.Security.SecurityProvenance)) throw new System.ArgumentException($"Expected instance of {typeof(TormeRo.Core.Model.Security.SecurityProvenance)}", "instance");
 			return this.MapToTarget((TormeRo.Core.Model.Security.SecurityProvenance)o);
 		}
 	 

@@ -55,7 +55,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		throw new ArgumentNullException(nameof(o));
 	    DbSecurityUser instance = null;
 	    try { instance =(DbSecurityUser)o; }
-	    catch(Exception e) { throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);}
+	    catch(Exception e) { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbSecurityUser)), nameof(instance), e);}
 	    return this.MapToSource(instance);
 	}
 
@@ -68,7 +68,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		throw new ArgumentNullException(nameof(o));
 	    TormeRo.Core.Model.Security.SecurityUser instance = null;
 	    try { instance =(TormeRo.Core.Model.Security.SecurityUser)o; }
-	    catch(Exception e) { throw new ArgumentException(nameof(instance), String.Format("Expected instance of {0}", o.GetType()), e);}
+	    catch(Exception e) { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(TormeRo.Core.Model.Security.SecurityUser)), nameof(instance), e);}
 	    return this.MapToTarget(instance);
 	}
 

@@ -75,7 +75,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			{
 				// A value of any other type surfaces as an ArgumentException that wraps the cast
 				// failure.
-				throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), ex);
+				throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbSubstanceAdministration)), "instance", ex);
 			}
 			return this.MapToSource(o2);
 		}
@@ -92,7 +92,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (Exception ex)
 			{
-				throw new ArgumentException("instance", String.Format("Expected instance of {0}", o.GetType()), ex);
+				throw new ArgumentException(String.Format("Expected instance of {0}", typeof(SubstanceAdministration)), "instance", ex);
 			}
 			return this.MapToTarget(o2);
 		}

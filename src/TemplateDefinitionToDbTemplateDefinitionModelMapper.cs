@@ -50,7 +50,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbTemplateDefinition)}", "instance", e);
             }
             // This binds to the typed overload because instance is statically
             // DbTemplateDefinition.
@@ -71,7 +71,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(TemplateDefinition)}", "instance", e);
             }
             return this.MapToTarget(instance);
         }

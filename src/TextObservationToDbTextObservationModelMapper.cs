@@ -49,7 +49,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbTextObservation)}", "instance", e);
             }
             // instance is statically DbTextObservation, so this binds to the typed overload
             // instead of calling back into this method.
@@ -70,7 +70,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException("instance", $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(TextObservation)}", "instance", e);
             }
             // The untyped path only ever produces a DbTextObservation. The act-version and
             // observation rows can be reached only through their explicit interface

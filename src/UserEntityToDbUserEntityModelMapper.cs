@@ -49,7 +49,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException($"Expected instance of {o.GetType()}", "instance", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbUserEntity)}", "instance", e);
             }
             // This resolves to the typed overload for DbUserEntity. The DbEntityVersion and
             // DbPerson mappings are explicit interface implementations, so they can be reached
@@ -71,7 +71,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             catch (Exception e)
             {
-                throw new ArgumentException($"Expected instance of {o.GetType()}", "instance", e);
+                throw new ArgumentException($"Expected instance of {typeof(UserEntity)}", "instance", e);
             }
             return this.MapToTarget(instance);
         }

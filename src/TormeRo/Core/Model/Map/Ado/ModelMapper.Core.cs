@@ -50,7 +50,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (DbRelationshipValidationRule)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbRelationshipValidationRule)}", nameof(instance), e);
             }
             // The statically typed variable selects the typed overload. Passing the object
             // parameter instead would call this method again without end.
@@ -70,7 +70,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (RelationshipValidationRule)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(RelationshipValidationRule)}", nameof(instance), e);
             }
             return MapToTarget(instance);
         }
@@ -176,7 +176,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (DbBiQueryResult)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbBiQueryResult)}", nameof(instance), e);
             }
             return MapToSource(instance);
         }
@@ -194,7 +194,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (BiDefinition)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(BiDefinition)}", nameof(instance), e);
             }
             return MapToTarget(instance);
         }

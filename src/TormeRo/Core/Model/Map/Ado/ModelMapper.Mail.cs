@@ -47,7 +47,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (DbMailMessage)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbMailMessage)}", nameof(instance), e);
             }
             // Calling through the typed variable reaches the typed overload. Passing the object
             // would recurse into this method.
@@ -67,7 +67,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (MailMessage)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(MailMessage)}", nameof(instance), e);
             }
             return MapToTarget(instance);
         }
@@ -184,7 +184,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (DbMailbox)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbMailbox)}", nameof(instance), e);
             }
             return MapToSource(instance);
         }
@@ -202,7 +202,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (Mailbox)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(Mailbox)}", nameof(instance), e);
             }
             return MapToTarget(instance);
         }
@@ -295,7 +295,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (DbMailboxMessageAssociation)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbMailboxMessageAssociation)}", nameof(instance), e);
             }
             return MapToSource(instance);
         }
@@ -313,7 +313,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (MailboxMailMessage)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(MailboxMailMessage)}", nameof(instance), e);
             }
             return MapToTarget(instance);
         }

@@ -46,7 +46,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (DbSecurityUser)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(DbSecurityUser)}", nameof(instance), e);
             }
             // The typed variable selects the typed overload rather than recursing into this one.
             return MapToSource(instance);
@@ -65,7 +65,7 @@ namespace TormeRo.Core.Model.Map.Ado
             try { instance = (SecurityUser)o; }
             catch (Exception e)
             {
-                throw new ArgumentException(nameof(instance), $"Expected instance of {o.GetType()}", e);
+                throw new ArgumentException($"Expected instance of {typeof(SecurityUser)}", nameof(instance), e);
             }
             return MapToTarget(instance);
         }
