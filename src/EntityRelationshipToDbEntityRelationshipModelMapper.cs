@@ -92,7 +92,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             if (instance.RelationshipTypeKey.HasValue) { retVal.RelationshipTypeKey = instance.RelationshipTypeKey.Value; }
             // Quantity is converted to the row's int? form, and the conversion runs only when a
             // quantity is set.
-            if (instance.Quantity.HasValue) { retVal.Quantity = (int?)instance.Quantity.Value; }
+            if (instance.Quantity.HasValue) { retVal.Quantity = instance.Quantity.Value; }
             if (instance.SourceEntityKey.HasValue) { retVal.SourceKey = instance.SourceEntityKey.Value; }
             if (instance.TargetEntityKey.HasValue) { retVal.TargetKey = instance.TargetEntityKey.Value; }
             if (instance.Key.HasValue) { retVal.Key = instance.Key.Value; }

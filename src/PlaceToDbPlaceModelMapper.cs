@@ -156,7 +156,7 @@ namespace TormeRo.Persistence.Data.ModelMap
                     retVal.VersionSequenceId =  instance.VersionSequence.Value;
                 if (instance.PreviousVersionKey.HasValue)
                     retVal.ReplacesVersionKey = (System.Guid)instance.PreviousVersionKey;
-                retVal.IsHeadVersion = (bool)instance.IsHeadVersion;
+                retVal.IsHeadVersion = instance.IsHeadVersion;
                 if (instance.CreatedByKey.HasValue)
                     retVal.CreatedByKey = (Guid)instance.CreatedByKey;
                 if (instance.ObsoletedByKey.HasValue)

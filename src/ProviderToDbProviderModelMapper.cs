@@ -156,7 +156,7 @@ namespace TormeRo.Persistence.Data.ModelMap
                 retVal.GeoTagKey = instance.GeoTagKey.Value;
             // The sequence is copied only when present. Otherwise the row's sequence stays unset.
             if (instance.VersionSequence.HasValue)
-                retVal.VersionSequenceId = (Int64?)instance.VersionSequence.Value;
+                retVal.VersionSequenceId = instance.VersionSequence.Value;
             // The model's previous version becomes the row's replaced version. The reverse mapping
             // swaps the names back.
             if (instance.PreviousVersionKey.HasValue)
@@ -199,7 +199,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             if (instance.GeoTagKey.HasValue)
                 retVal.GeoTagKey = instance.GeoTagKey.Value;
             if (instance.VersionSequenceId.HasValue)
-                retVal.VersionSequence = (Int64?)instance.VersionSequenceId.Value;
+                retVal.VersionSequence = instance.VersionSequenceId.Value;
             if (instance.ReplacesVersionKey.HasValue)
                 retVal.PreviousVersionKey = instance.ReplacesVersionKey.Value;
             retVal.IsHeadVersion = instance.IsHeadVersion;

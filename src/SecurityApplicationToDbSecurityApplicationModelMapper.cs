@@ -51,9 +51,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		/// </summary>
 		public TormeRo.Persistence.Data.Model.Security.DbSecurityApplication MapToTarget(TormeRo.Core.Model.Security.SecurityApplication instance)
 		{
-			// Casting to object makes this a plain reference check, bypassing any overloaded
-			// equality operator on the model type.
-			if((object)instance == null) return null;
+			if(instance == null) return null;
 			var retVal = new TormeRo.Persistence.Data.Model.Security.DbSecurityApplication();
 			if(instance.Key != null)
 			{

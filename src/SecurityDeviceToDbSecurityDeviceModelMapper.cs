@@ -55,9 +55,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		/// </summary>
 		public TormeRo.Persistence.Data.Model.Security.DbSecurityDevice MapToTarget(TormeRo.Core.Model.Security.SecurityDevice instance)
 		{
-			// The object cast forces a reference comparison instead of any user-defined == on
-			// SecurityDevice.
-			if((object)instance == null) return null;
+			if(instance == null) return null;
 			var retVal = new TormeRo.Persistence.Data.Model.Security.DbSecurityDevice();
 			retVal.PublicId = instance.Name;
 			retVal.DeviceSecret = instance.DeviceSecret;

@@ -48,7 +48,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		/// </summary>
 		public TormeRo.Persistence.Data.Model.Security.DbSecurityProvenance MapToTarget(TormeRo.Core.Model.Security.SecurityProvenance instance)
 		{
-			if((object)instance == null) return null;
+			if(instance == null) return null;
 			var retVal = new TormeRo.Persistence.Data.Model.Security.DbSecurityProvenance();
 			if(instance.Key != null)
 			{

@@ -51,9 +51,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 		/// </summary>
 		public TormeRo.Persistence.Data.Model.Security.DbSecurityRole MapToTarget(TormeRo.Core.Model.Security.SecurityRole instance)
 		{
-			// Reference check through object, so an overloaded == on the model cannot change the
-			// outcome.
-			if((object)instance == null) return null;
+			if(instance == null) return null;
 			var retVal = new TormeRo.Persistence.Data.Model.Security.DbSecurityRole();
 			if(instance.Key != null)
 			{

@@ -92,7 +92,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             // version row. MapToSource(DbPerson) reads the person row back the same way, and this
             // pairing must stay symmetric.
             if (instance.VersionKey.HasValue)
-                retVal.ParentKey = (System.Guid)instance.VersionKey.Value;
+                retVal.ParentKey = instance.VersionKey.Value;
             if (instance.SecurityUserKey.HasValue)
                 retVal.SecurityUserKey = instance.SecurityUserKey.Value;
             return retVal;
@@ -108,7 +108,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             UserEntity retVal = new UserEntity();
             // ParentKey is copied without a HasValue check, so the model's VersionKey is set to
             // whatever the row holds.
-            retVal.VersionKey = (System.Guid?)instance.ParentKey;
+            retVal.VersionKey = instance.ParentKey;
             if (instance.SecurityUserKey.HasValue)
                 retVal.SecurityUserKey = instance.SecurityUserKey.Value;
             return retVal;
@@ -135,16 +135,16 @@ namespace TormeRo.Persistence.Data.ModelMap
             if (instance.TypeConceptKey.HasValue)
                 retVal.TypeConceptKey = instance.TypeConceptKey.Value;
             if (instance.VersionKey.HasValue)
-                retVal.VersionKey = (System.Guid)instance.VersionKey.Value;
+                retVal.VersionKey = instance.VersionKey.Value;
             if (instance.CreationActKey.HasValue)
                 retVal.CreationActKey = instance.CreationActKey.Value;
             if (instance.GeoTagKey.HasValue)
                 retVal.GeoTagKey = instance.GeoTagKey.Value;
             if (instance.VersionSequence.HasValue)
-                retVal.VersionSequenceId = (System.Nullable<System.Int64>)instance.VersionSequence.Value;
+                retVal.VersionSequenceId = instance.VersionSequence.Value;
             // PreviousVersionKey is stored under the column name ReplacesVersionKey.
             if (instance.PreviousVersionKey.HasValue)
-                retVal.ReplacesVersionKey = (System.Guid?)instance.PreviousVersionKey.Value;
+                retVal.ReplacesVersionKey = instance.PreviousVersionKey.Value;
             // IsHeadVersion is copied without a HasValue check, so the row always takes the
             // model's value.
             retVal.IsHeadVersion = instance.IsHeadVersion;
@@ -171,29 +171,29 @@ namespace TormeRo.Persistence.Data.ModelMap
             // Key, the class, determiner and status concept keys, VersionKey and CreatedByKey are
             // read without HasValue checks. Every row therefore sets them on the model, whatever
             // the row holds.
-            retVal.Key = (System.Guid?)instance.Key;
+            retVal.Key = instance.Key;
             if (instance.TemplateKey.HasValue)
-                retVal.TemplateKey = (System.Guid?)instance.TemplateKey.Value;
-            retVal.ClassConceptKey = (System.Guid?)instance.ClassConceptKey;
-            retVal.DeterminerConceptKey = (System.Guid?)instance.DeterminerConceptKey;
-            retVal.StatusConceptKey = (System.Guid?)instance.StatusConceptKey;
+                retVal.TemplateKey = instance.TemplateKey.Value;
+            retVal.ClassConceptKey = instance.ClassConceptKey;
+            retVal.DeterminerConceptKey = instance.DeterminerConceptKey;
+            retVal.StatusConceptKey = instance.StatusConceptKey;
             if (instance.TypeConceptKey.HasValue)
-                retVal.TypeConceptKey = (System.Guid?)instance.TypeConceptKey.Value;
-            retVal.VersionKey = (System.Guid?)instance.VersionKey;
+                retVal.TypeConceptKey = instance.TypeConceptKey.Value;
+            retVal.VersionKey = instance.VersionKey;
             if (instance.CreationActKey.HasValue)
-                retVal.CreationActKey = (System.Guid?)instance.CreationActKey.Value;
+                retVal.CreationActKey = instance.CreationActKey.Value;
             if (instance.GeoTagKey.HasValue)
-                retVal.GeoTagKey = (System.Guid?)instance.GeoTagKey.Value;
+                retVal.GeoTagKey = instance.GeoTagKey.Value;
             if (instance.VersionSequenceId.HasValue)
                 retVal.VersionSequence = instance.VersionSequenceId.Value;
             // ReplacesVersionKey maps back to PreviousVersionKey, mirroring the write in the
             // version MapToTarget.
             if (instance.ReplacesVersionKey.HasValue)
-                retVal.PreviousVersionKey = (System.Guid?)instance.ReplacesVersionKey.Value;
+                retVal.PreviousVersionKey = instance.ReplacesVersionKey.Value;
             retVal.IsHeadVersion = instance.IsHeadVersion;
-            retVal.CreatedByKey = (System.Guid?)instance.CreatedByKey;
+            retVal.CreatedByKey = instance.CreatedByKey;
             if (instance.ObsoletedByKey.HasValue)
-                retVal.ObsoletedByKey = (System.Guid?)instance.ObsoletedByKey.Value;
+                retVal.ObsoletedByKey = instance.ObsoletedByKey.Value;
             retVal.CreationTime = instance.CreationTime;
             if (instance.ObsoletionTime.HasValue)
                 retVal.ObsoletionTime = instance.ObsoletionTime.Value;
@@ -211,9 +211,9 @@ namespace TormeRo.Persistence.Data.ModelMap
             // As with the user row, the person row points at the version through ParentKey, which
             // takes the model's VersionKey.
             if (instance.VersionKey.HasValue)
-                retVal.ParentKey = (System.Guid)instance.VersionKey.Value;
+                retVal.ParentKey = instance.VersionKey.Value;
             if (instance.DateOfBirth.HasValue)
-                retVal.DateOfBirth = (System.Nullable<DateTime>)instance.DateOfBirth.Value;
+                retVal.DateOfBirth = instance.DateOfBirth.Value;
             if (instance.DateOfBirthPrecision.HasValue)
             {
 
@@ -239,7 +239,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             // The deceased date and its precision are copied independently of each other. A row
             // can therefore carry a precision with no date, or a date with no precision.
             if (instance.DeceasedDate.HasValue)
-                retVal.DeceasedDate = (System.Nullable<DateTime>)instance.DeceasedDate.Value;
+                retVal.DeceasedDate = instance.DeceasedDate.Value;
             if (instance.DeceasedDatePrecision.HasValue)
             {
 
@@ -281,9 +281,9 @@ namespace TormeRo.Persistence.Data.ModelMap
             UserEntity retVal = new UserEntity();
             // The row's ParentKey is returned as the model's VersionKey. No other key is restored
             // from the person row.
-            retVal.VersionKey = (System.Guid?)instance.ParentKey;
+            retVal.VersionKey = instance.ParentKey;
             if (instance.DateOfBirth.HasValue)
-                retVal.DateOfBirth = (System.Nullable<DateTime>)instance.DateOfBirth.Value;
+                retVal.DateOfBirth = instance.DateOfBirth.Value;
             // The stored codes are read back with the literal first, so a null column cannot throw
             // and simply matches nothing. The comparison is ordinal and case-sensitive, which
             // keeps "M" (minute) apart from "m" (month). Any null or unrecognised code leaves
@@ -303,7 +303,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             else if ("F".Equals(instance.DateOfBirthPrecision))
                 retVal.DateOfBirthPrecision = TormeRo.Core.Model.DataTypes.DatePrecision.Full;
             if (instance.DeceasedDate.HasValue)
-                retVal.DeceasedDate = (System.Nullable<DateTime>)instance.DeceasedDate.Value;
+                retVal.DeceasedDate = instance.DeceasedDate.Value;
             // This uses the same case-sensitive code table as the date of birth, so "M" and "m"
             // must not be merged. A null or unknown code leaves DeceasedDatePrecision unset.
             if ("S".Equals(instance.DeceasedDatePrecision))
