@@ -44,7 +44,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (System.Exception e)
 			{
-				throw new ArgumentException($"Expected instance of {typeof(DbActVersion)}", $"instance", e);
+				throw new ArgumentException($"Expected instance of {typeof(DbActVersion)}", "instance", e);
 			}
 			return this.MapToSource(value);
 		}
@@ -62,7 +62,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (System.Exception e)
 			{
-				throw new ArgumentException($"Expected instance of {typeof(Act)}", $"instance", e);
+				throw new ArgumentException($"Expected instance of {typeof(Act)}", "instance", e);
 			}
 			return this.MapToTarget(value);
 		}

@@ -43,7 +43,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (System.Exception e)
 			{
-				throw new ArgumentException($"Expected instance of {typeof(DbCarePathwayDefinition)}", $"instance", e);
+				throw new ArgumentException($"Expected instance of {typeof(DbCarePathwayDefinition)}", "instance", e);
 			}
 			return this.MapToSource(value);
 		}
@@ -61,7 +61,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (System.Exception e)
 			{
-				throw new ArgumentException($"Expected instance of {typeof(CarePathwayDefinition)}", $"instance", e);
+				throw new ArgumentException($"Expected instance of {typeof(CarePathwayDefinition)}", "instance", e);
 			}
 			return this.MapToTarget(value);
 		}

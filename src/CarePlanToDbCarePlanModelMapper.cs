@@ -44,7 +44,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (System.Exception e)
 			{
-				throw new ArgumentException($"Expected instance of {typeof(DbCarePlan)}", $"instance", e);
+				throw new ArgumentException($"Expected instance of {typeof(DbCarePlan)}", "instance", e);
 			}
 			return this.MapToSource(value);
 		}
@@ -64,7 +64,7 @@ namespace TormeRo.Persistence.Data.ModelMap
 			}
 			catch (System.Exception e)
 			{
-				throw new ArgumentException($"Expected instance of {typeof(CarePlan)}", $"instance", e);
+				throw new ArgumentException($"Expected instance of {typeof(CarePlan)}", "instance", e);
 			}
 			return this.MapToTarget(value);
 		}
