@@ -63,18 +63,18 @@ namespace TormeRo.Persistence.Data.ModelMap
 		{
 			// Unlike the typed overload, a null argument throws here instead of returning null.
 			if (o == null) throw new ArgumentNullException(nameof(o));
-			DbActParticipation o2;
+			DbActParticipation instance;
 			// A value of any other type surfaces as an ArgumentException that wraps the cast
 			// failure.
 			try
 			{
-				o2 = (DbActParticipation)o;
+				instance = (DbActParticipation)o;
 			}
 			catch (Exception ex)
 			{
 				throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbActParticipation)), "instance", ex);
 			}
-			return this.MapToSource(o2);
+			return this.MapToSource(instance);
 		}
 		/// <summary>
 		/// Map an object to target type
@@ -82,16 +82,16 @@ namespace TormeRo.Persistence.Data.ModelMap
 		public object MapToTarget(object o)
 		{
 			if (o == null) throw new ArgumentNullException(nameof(o));
-			ActParticipation o2;
+			ActParticipation instance;
 			try
 			{
-				o2 = (ActParticipation)o;
+				instance = (ActParticipation)o;
 			}
 			catch (Exception ex)
 			{
 				throw new ArgumentException(String.Format("Expected instance of {0}", typeof(ActParticipation)), "instance", ex);
 			}
-			return this.MapToTarget(o2);
+			return this.MapToTarget(instance);
 		}
 		/// <summary>
 		/// Convert the model type to target

@@ -50,25 +50,25 @@ namespace TormeRo.Persistence.Data.ModelMap
         public object MapToSource(object o)
         {
             if (o == null) throw new ArgumentNullException(nameof(o));
-            DbApplicationEntity source;
+            DbApplicationEntity instance;
             try
-            { source = (DbApplicationEntity)o; }
+            { instance = (DbApplicationEntity)o; }
             catch (Exception e)
             { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbApplicationEntity)), "instance", e); }
             // Binds to the public DbApplicationEntity overload. The DbEntityVersion mapping is an
             // explicit interface member, so it is reached only through that interface.
-            return this.MapToSource(source);
+            return this.MapToSource(instance);
         }
 
         public object MapToTarget(object o)
         {
             if (o == null) throw new ArgumentNullException(nameof(o));
-            ApplicationEntity source;
+            ApplicationEntity instance;
             try
-            { source = (ApplicationEntity)o; }
+            { instance = (ApplicationEntity)o; }
             catch (Exception e)
             { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(ApplicationEntity)), "instance", e); }
-            return this.MapToTarget(source);
+            return this.MapToTarget(instance);
         }
 
 

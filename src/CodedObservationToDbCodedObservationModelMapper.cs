@@ -70,20 +70,20 @@ namespace TormeRo.Persistence.Data.ModelMap
             if(o == null) {
                 throw new ArgumentNullException(nameof(o));
             }
-            DbCodedObservation nObject = null;
+            DbCodedObservation instance = null;
             // A failed cast is rethrown as an ArgumentException, with the cast exception kept as
             // the inner exception.
             try
             {
-                nObject = (DbCodedObservation)o;
+                instance = (DbCodedObservation)o;
             }
             catch(Exception e)
             {
                 throw new ArgumentException(String.Format("Expected instance of {0}",typeof(DbCodedObservation) ), "instance",e);
             }
-            // nObject is typed as DbCodedObservation, so overload resolution picks the typed
+            // instance is typed as DbCodedObservation, so overload resolution picks the typed
             // MapToSource and does not recurse.
-            return this.MapToSource(nObject);
+            return this.MapToSource(instance);
         }
 
 		/// <summary>
@@ -93,17 +93,17 @@ namespace TormeRo.Persistence.Data.ModelMap
             if(o == null) {
                 throw new ArgumentNullException(nameof(o));
             }
-            CodedObservation nObject = null;
+            CodedObservation instance = null;
             try
             {
-                nObject = (CodedObservation)o;
+                instance = (CodedObservation)o;
             }
             catch(Exception e)
             {
                 throw new ArgumentException(String.Format("Expected instance of {0}",typeof(CodedObservation) ), "instance",e);
             }
             // The cast result selects the typed MapToTarget that builds a DbCodedObservation.
-            return this.MapToTarget(nObject);
+            return this.MapToTarget(instance);
         }
 
 		

@@ -50,25 +50,25 @@ namespace TormeRo.Persistence.Data.ModelMap
         public object MapToSource(object o)
         {
             if (o == null) throw new ArgumentNullException(nameof(o));
-            DbDeviceEntity source;
+            DbDeviceEntity instance;
             try
-            { source = (DbDeviceEntity)o; }
+            { instance = (DbDeviceEntity)o; }
             catch (Exception e)
             { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DbDeviceEntity)), "instance", e); }
             // Resolves to the public DbDeviceEntity overload. The version-row mapping can only be
             // called through its explicit interface.
-            return this.MapToSource(source);
+            return this.MapToSource(instance);
         }
 
         public object MapToTarget(object o)
         {
             if (o == null) throw new ArgumentNullException(nameof(o));
-            DeviceEntity source;
+            DeviceEntity instance;
             try
-            { source = (DeviceEntity)o; }
+            { instance = (DeviceEntity)o; }
             catch (Exception e)
             { throw new ArgumentException(String.Format("Expected instance of {0}", typeof(DeviceEntity)), "instance", e); }
-            return this.MapToTarget(source);
+            return this.MapToTarget(instance);
         }
 
 

@@ -71,20 +71,20 @@ namespace TormeRo.Persistence.Data.ModelMap
             if(o == null) {
                 throw new ArgumentNullException(nameof(o));
             }
-            DbNumericObservation nObject = null;
+            DbNumericObservation instance = null;
             // A wrong runtime type is reported as an ArgumentException that wraps the failed cast,
             // not as a bare InvalidCastException.
             try
             {
-                nObject = (DbNumericObservation)o;
+                instance = (DbNumericObservation)o;
             }
             catch(Exception e)
             {
                 throw new ArgumentException(String.Format("Expected instance of {0}",typeof(DbNumericObservation) ), "instance",e);
             }
-            // nObject is statically a DbNumericObservation, so this calls the typed overload and
+            // instance is statically a DbNumericObservation, so this calls the typed overload and
             // not this method again.
-            return this.MapToSource(nObject);
+            return this.MapToSource(instance);
         }
 
 		/// <summary>
@@ -94,10 +94,10 @@ namespace TormeRo.Persistence.Data.ModelMap
             if(o == null) {
                 throw new ArgumentNullException(nameof(o));
             }
-            NumericObservation nObject = null;
+            NumericObservation instance = null;
             try
             {
-                nObject = (NumericObservation)o;
+                instance = (NumericObservation)o;
             }
             catch(Exception e)
             {
@@ -107,7 +107,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             }
             // The cast result binds to the typed MapToTarget, which returns the
             // DbNumericObservation row.
-            return this.MapToTarget(nObject);
+            return this.MapToTarget(instance);
         }
 
 		
