@@ -98,9 +98,9 @@ namespace TormeRo.Persistence.Data.ModelMap
             // check.
             retVal.CreationTime = instance.CreationTime;
             if (instance.ObsoletedByKey.HasValue)
-                retVal.ObsoletedByKey = new Guid?(instance.ObsoletedByKey.Value);
+                retVal.ObsoletedByKey = instance.ObsoletedByKey.Value;
             if (instance.ObsoletionTime.HasValue)
-                retVal.ObsoletionTime = new DateTimeOffset?(instance.ObsoletionTime.Value);
+                retVal.ObsoletionTime = instance.ObsoletionTime.Value;
             retVal.TagKey = instance.TagKey;
             retVal.Value = instance.Value;
 
@@ -119,17 +119,17 @@ namespace TormeRo.Persistence.Data.ModelMap
             // key left at its default by MapToTarget comes back set, not null.
             EntityTag retVal = new EntityTag
             {
-                SourceEntityKey = new Guid?(instance.SourceKey),
-                Key = new Guid?(instance.Key),
-                CreatedByKey = new Guid?(instance.CreatedByKey),
+                SourceEntityKey = instance.SourceKey,
+                Key = instance.Key,
+                CreatedByKey = instance.CreatedByKey,
                 CreationTime = instance.CreationTime
             };
             // Obsoletion stays unset unless both sides carry a value, so an active tag maps to an
             // active tag.
             if (instance.ObsoletedByKey.HasValue)
-                retVal.ObsoletedByKey = new Guid?(instance.ObsoletedByKey.Value);
+                retVal.ObsoletedByKey = instance.ObsoletedByKey.Value;
             if (instance.ObsoletionTime.HasValue)
-                retVal.ObsoletionTime = new DateTimeOffset?(instance.ObsoletionTime.Value);
+                retVal.ObsoletionTime = instance.ObsoletionTime.Value;
             retVal.TagKey = instance.TagKey;
             retVal.Value = instance.Value;
 

@@ -96,16 +96,16 @@ namespace TormeRo.Persistence.Data.ModelMap
             if (instance.Key.HasValue)
                 retVal.Key = instance.Key.Value;
             if (instance.UpdatedByKey.HasValue)
-                retVal.UpdatedByKey = new Guid?(instance.UpdatedByKey.Value);
+                retVal.UpdatedByKey = instance.UpdatedByKey.Value;
             if (instance.UpdatedTime.HasValue)
-                retVal.UpdatedTime = new DateTimeOffset?(instance.UpdatedTime.Value);
+                retVal.UpdatedTime = instance.UpdatedTime.Value;
             if (instance.CreatedByKey.HasValue)
                 retVal.CreatedByKey = instance.CreatedByKey.Value;
             if (instance.ObsoletedByKey.HasValue)
-                retVal.ObsoletedByKey = new Guid?(instance.ObsoletedByKey.Value);
+                retVal.ObsoletedByKey = instance.ObsoletedByKey.Value;
             retVal.CreationTime = instance.CreationTime;
             if (instance.ObsoletionTime.HasValue)
-                retVal.ObsoletionTime = new DateTimeOffset?(instance.ObsoletionTime.Value);
+                retVal.ObsoletionTime = instance.ObsoletionTime.Value;
 
             return retVal;
         }
@@ -126,20 +126,20 @@ namespace TormeRo.Persistence.Data.ModelMap
                 Name = instance.Name,
                 Uri = instance.Uri,
                 ExtensionHandler = Type.GetType(instance.ExtensionHandler),
-                Key = new Guid?(instance.Key),
+                Key = instance.Key,
             };
             if (instance.UpdatedByKey.HasValue)
-                retVal.UpdatedByKey = new Guid?(instance.UpdatedByKey.Value);
+                retVal.UpdatedByKey = instance.UpdatedByKey.Value;
             if (instance.UpdatedTime.HasValue)
-                retVal.UpdatedTime = new DateTimeOffset?(instance.UpdatedTime.Value);
+                retVal.UpdatedTime = instance.UpdatedTime.Value;
             // CreatedByKey is always set from the non-nullable column, even when MapToTarget left
             // it at its default.
-            retVal.CreatedByKey = new Guid?(instance.CreatedByKey);
+            retVal.CreatedByKey = instance.CreatedByKey;
             if (instance.ObsoletedByKey.HasValue)
-                retVal.ObsoletedByKey = new Guid?(instance.ObsoletedByKey.Value);
+                retVal.ObsoletedByKey = instance.ObsoletedByKey.Value;
             retVal.CreationTime = instance.CreationTime;
             if (instance.ObsoletionTime.HasValue)
-                retVal.ObsoletionTime = new DateTimeOffset?(instance.ObsoletionTime.Value);
+                retVal.ObsoletionTime = instance.ObsoletionTime.Value;
 
             return retVal;
         }

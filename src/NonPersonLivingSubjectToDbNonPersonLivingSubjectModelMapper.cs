@@ -90,7 +90,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             DbNonPersonLivingSubject retVal = new DbNonPersonLivingSubject();
 
             if (instance.StrainKey.HasValue)
-                retVal.StrainKey = new Guid?(instance.StrainKey.Value);
+                retVal.StrainKey = instance.StrainKey.Value;
             // ParentKey holds the entity's VersionKey, not its Key, tying the subject row to one
             // version. Without a VersionKey it stays at its default.
             if (instance.VersionKey.HasValue)
@@ -112,8 +112,8 @@ namespace TormeRo.Persistence.Data.ModelMap
             NonPersonLivingSubject retVal = new NonPersonLivingSubject();
 
             if (instance.StrainKey.HasValue)
-                retVal.StrainKey = new Guid?(instance.StrainKey.Value);
-            retVal.VersionKey = new Guid?(instance.ParentKey);
+                retVal.StrainKey = instance.StrainKey.Value;
+            retVal.VersionKey = instance.ParentKey;
 
             return retVal;
         }
@@ -134,7 +134,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             if (instance.Key.HasValue)
                 retVal.Key = instance.Key.Value;
             if (instance.TemplateKey.HasValue)
-                retVal.TemplateKey = new Guid?(instance.TemplateKey.Value);
+                retVal.TemplateKey = instance.TemplateKey.Value;
 
             if (instance.ClassConceptKey.HasValue)
                 retVal.ClassConceptKey = instance.ClassConceptKey.Value;
@@ -143,30 +143,30 @@ namespace TormeRo.Persistence.Data.ModelMap
             if (instance.StatusConceptKey.HasValue)
                 retVal.StatusConceptKey = instance.StatusConceptKey.Value;
             if (instance.TypeConceptKey.HasValue)
-                retVal.TypeConceptKey = new Guid?(instance.TypeConceptKey.Value);
+                retVal.TypeConceptKey = instance.TypeConceptKey.Value;
             
             if (instance.VersionKey.HasValue)
                 retVal.VersionKey = instance.VersionKey.Value;
             if (instance.CreationActKey.HasValue)
-                retVal.CreationActKey = new Guid?(instance.CreationActKey.Value);
+                retVal.CreationActKey = instance.CreationActKey.Value;
             if (instance.GeoTagKey.HasValue)
-                retVal.GeoTagKey = new Guid?(instance.GeoTagKey.Value);
+                retVal.GeoTagKey = instance.GeoTagKey.Value;
             // Names differ between model and row: VersionSequence is stored as VersionSequenceId
             // and PreviousVersionKey as ReplacesVersionKey. Renaming either side means updating
             // both methods.
             if (instance.VersionSequence.HasValue)
-                retVal.VersionSequenceId = new long?(instance.VersionSequence.Value);
+                retVal.VersionSequenceId = instance.VersionSequence.Value;
             if (instance.PreviousVersionKey.HasValue)
-                retVal.ReplacesVersionKey = new Guid?(instance.PreviousVersionKey.Value);
+                retVal.ReplacesVersionKey = instance.PreviousVersionKey.Value;
             // IsHeadVersion and CreationTime are copied unconditionally in both directions.
             retVal.IsHeadVersion = instance.IsHeadVersion;
             if (instance.CreatedByKey.HasValue)
                 retVal.CreatedByKey = instance.CreatedByKey.Value;
             if (instance.ObsoletedByKey.HasValue)
-                retVal.ObsoletedByKey = new Guid?(instance.ObsoletedByKey.Value);
+                retVal.ObsoletedByKey = instance.ObsoletedByKey.Value;
             retVal.CreationTime = instance.CreationTime;
             if (instance.ObsoletionTime.HasValue)
-                retVal.ObsoletionTime = new DateTimeOffset?(instance.ObsoletionTime.Value);
+                retVal.ObsoletionTime = instance.ObsoletionTime.Value;
 
             return retVal;
         }
@@ -184,31 +184,31 @@ namespace TormeRo.Persistence.Data.ModelMap
             // row was built.
             NonPersonLivingSubject retVal = new NonPersonLivingSubject
             {
-                Key = new Guid?(instance.Key)
+                Key = instance.Key
             };
             if (instance.TemplateKey.HasValue)
-                retVal.TemplateKey = new Guid?(instance.TemplateKey.Value);
-            retVal.ClassConceptKey = new Guid?(instance.ClassConceptKey);
-            retVal.DeterminerConceptKey = new Guid?(instance.DeterminerConceptKey);
-            retVal.StatusConceptKey = new Guid?(instance.StatusConceptKey);
+                retVal.TemplateKey = instance.TemplateKey.Value;
+            retVal.ClassConceptKey = instance.ClassConceptKey;
+            retVal.DeterminerConceptKey = instance.DeterminerConceptKey;
+            retVal.StatusConceptKey = instance.StatusConceptKey;
             if (instance.TypeConceptKey.HasValue)
-                retVal.TypeConceptKey = new Guid?(instance.TypeConceptKey.Value);
-            retVal.VersionKey = new Guid?(instance.VersionKey);
+                retVal.TypeConceptKey = instance.TypeConceptKey.Value;
+            retVal.VersionKey = instance.VersionKey;
             if (instance.CreationActKey.HasValue)
-                retVal.CreationActKey = new Guid?(instance.CreationActKey.Value);
+                retVal.CreationActKey = instance.CreationActKey.Value;
             if (instance.GeoTagKey.HasValue)
-                retVal.GeoTagKey = new Guid?(instance.GeoTagKey.Value);
+                retVal.GeoTagKey = instance.GeoTagKey.Value;
             if (instance.VersionSequenceId.HasValue)
-                retVal.VersionSequence = new long?(instance.VersionSequenceId.Value);
+                retVal.VersionSequence = instance.VersionSequenceId.Value;
             if (instance.ReplacesVersionKey.HasValue)
-                retVal.PreviousVersionKey = new Guid?(instance.ReplacesVersionKey.Value);
+                retVal.PreviousVersionKey = instance.ReplacesVersionKey.Value;
             retVal.IsHeadVersion = instance.IsHeadVersion;
-            retVal.CreatedByKey = new Guid?(instance.CreatedByKey);
+            retVal.CreatedByKey = instance.CreatedByKey;
             if (instance.ObsoletedByKey.HasValue)
-                retVal.ObsoletedByKey = new Guid?(instance.ObsoletedByKey.Value);
+                retVal.ObsoletedByKey = instance.ObsoletedByKey.Value;
             retVal.CreationTime = instance.CreationTime;
             if (instance.ObsoletionTime.HasValue)
-                retVal.ObsoletionTime = new DateTimeOffset?(instance.ObsoletionTime.Value);
+                retVal.ObsoletionTime = instance.ObsoletionTime.Value;
 
             return retVal;
         }

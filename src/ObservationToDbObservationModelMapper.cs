@@ -92,8 +92,8 @@ namespace TormeRo.Persistence.Data.ModelMap
                         // Only the observation-specific fields are filled here. Act details such
                         // as class, mood, status and times must come from the act version row.
                         Observation retVal = new Observation();
-            retVal.VersionKey = new Guid?(instance.ParentKey);
-            retVal.InterpretationConceptKey = new Guid?(instance.InterpretationConceptKey);
+            retVal.VersionKey = instance.ParentKey;
+            retVal.InterpretationConceptKey = instance.InterpretationConceptKey;
             retVal.ValueType = instance.ValueType;
 
 			return retVal;
@@ -201,8 +201,8 @@ namespace TormeRo.Persistence.Data.ModelMap
                         Observation retVal = new Observation();
             if(instance.TemplateKey != null)
                 retVal.TemplateKey = instance.TemplateKey.Value;
-            retVal.ClassConceptKey = new Guid?(instance.ClassConceptKey);
-            retVal.MoodConceptKey = new Guid?(instance.MoodConceptKey);
+            retVal.ClassConceptKey = instance.ClassConceptKey;
+            retVal.MoodConceptKey = instance.MoodConceptKey;
             retVal.IsNegated = instance.IsNegated;
             if(instance.ActTime != null)
                 retVal.ActTime = instance.ActTime.Value;
@@ -214,10 +214,10 @@ namespace TormeRo.Persistence.Data.ModelMap
                 retVal.ReasonConceptKey = instance.ReasonConceptKey.Value;
             if(instance.ObsoletionReasonKey != null)
                 retVal.ObsoletionReasonKey = instance.ObsoletionReasonKey.Value;
-            retVal.StatusConceptKey = new Guid?(instance.StatusConceptKey);
-            retVal.TypeConceptKey = new Guid?(instance.TypeConceptKey);
-            retVal.VersionKey = new Guid?(instance.VersionKey);
-            retVal.Key = new Guid?(instance.Key);
+            retVal.StatusConceptKey = instance.StatusConceptKey;
+            retVal.TypeConceptKey = instance.TypeConceptKey;
+            retVal.VersionKey = instance.VersionKey;
+            retVal.Key = instance.Key;
             if(instance.GeoTagKey != null)
                 retVal.GeoTagKey = instance.GeoTagKey.Value;
             if(instance.VersionSequenceId != null)
@@ -225,7 +225,7 @@ namespace TormeRo.Persistence.Data.ModelMap
             if(instance.ReplacesVersionKey != null)
                 retVal.PreviousVersionKey = instance.ReplacesVersionKey.Value;
             retVal.IsHeadVersion = instance.IsHeadVersion;
-            retVal.CreatedByKey = new Guid?(instance.CreatedByKey);
+            retVal.CreatedByKey = instance.CreatedByKey;
             if(instance.ObsoletedByKey != null)
                 retVal.ObsoletedByKey = instance.ObsoletedByKey.Value;
             retVal.CreationTime = instance.CreationTime;

@@ -109,16 +109,16 @@ namespace TormeRo.Persistence.Data.ModelMap
                         PatientEncounterArrangement retVal = new PatientEncounterArrangement();
             // Wrapping a non-nullable column always yields a value. So a key that was unset on the
             // way in comes back as a set key after a round trip.
-            retVal.Key = new Guid?(instance.Key);
-            retVal.ArrangementTypeKey = new Guid?(instance.ArrangementTypeKey);
+            retVal.Key = instance.Key;
+            retVal.ArrangementTypeKey = instance.ArrangementTypeKey;
             // Start, stop and obsolete sequence are nullable columns, so their absence survives
             // the round trip.
             if(instance.StartTime != null)
                 retVal.StartTime = instance.StartTime.Value;
             if(instance.StopTime != null)
                 retVal.StopTime = instance.StopTime.Value;
-            retVal.SourceEntityKey = new Guid?(instance.SourceKey);
-            retVal.EffectiveVersionSequenceId = new long?(instance.EffectiveVersionSequenceId);
+            retVal.SourceEntityKey = instance.SourceKey;
+            retVal.EffectiveVersionSequenceId = instance.EffectiveVersionSequenceId;
             if(instance.ObsoleteVersionSequenceId != null)
                 retVal.ObsoleteVersionSequenceId = instance.ObsoleteVersionSequenceId.Value;
 

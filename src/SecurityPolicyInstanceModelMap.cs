@@ -105,12 +105,12 @@ namespace TormeRo.Persistence.Data.ModelMap
             var retVal = new SecurityPolicyInstance();
             // Every key is wrapped as a Guid? that has a value, so HasValue is always true on the
             // result. This includes keys that were absent when the record was built.
-            retVal.SourceEntityKey = new Guid?(instance.SourceKey);
-            retVal.Key = new Guid?(instance.Key);
+            retVal.SourceEntityKey = instance.SourceKey;
+            retVal.Key = instance.Key;
             // The integer is cast back without a range check. A stored value with no matching
             // PolicyGrantType member comes back as an unnamed enum value, not an error.
             retVal.GrantType =  (PolicyGrantType)instance.GrantType;
-            retVal.PolicyKey = new Guid?(instance.PolicyKey);
+            retVal.PolicyKey = instance.PolicyKey;
             return retVal;
         }
         /// <summary>
@@ -146,10 +146,10 @@ namespace TormeRo.Persistence.Data.ModelMap
 					return null;
 				}
             var retVal = new SecurityPolicyInstance();
-            retVal.SourceEntityKey = new Guid?(instance.SourceKey);
-            retVal.Key = new Guid?(instance.Key);
+            retVal.SourceEntityKey = instance.SourceKey;
+            retVal.Key = instance.Key;
             retVal.GrantType =  (PolicyGrantType)instance.GrantType;
-            retVal.PolicyKey = new Guid?(instance.PolicyKey);
+            retVal.PolicyKey = instance.PolicyKey;
             return retVal;
         }
 
@@ -178,10 +178,10 @@ namespace TormeRo.Persistence.Data.ModelMap
 					return null;
 				}
             var retVal = new SecurityPolicyInstance();
-            retVal.SourceEntityKey = new Guid?(instance.SourceKey);
-            retVal.Key = new Guid?(instance.Key);
+            retVal.SourceEntityKey = instance.SourceKey;
+            retVal.Key = instance.Key;
             retVal.GrantType =  (PolicyGrantType)instance.GrantType;
-            retVal.PolicyKey = new Guid?(instance.PolicyKey);
+            retVal.PolicyKey = instance.PolicyKey;
             return retVal;
         }
     }
@@ -283,10 +283,10 @@ namespace TormeRo.Persistence.Data.ModelMap
 					return null;
 				}
             var retVal = new SecurityPolicyInstance();
-            retVal.SourceEntityKey = new Guid?(instance.SourceKey);
+            retVal.SourceEntityKey = instance.SourceKey;
             retVal.GrantType =  (PolicyGrantType)instance.GrantType;
-            retVal.Key = new Guid?(instance.Key);
-            retVal.PolicyKey = new Guid?(instance.PolicyKey);
+            retVal.Key = instance.Key;
+            retVal.PolicyKey = instance.PolicyKey;
             return retVal;
         }
         /// <summary>
@@ -317,10 +317,10 @@ namespace TormeRo.Persistence.Data.ModelMap
 					return null;
 				}
             var retVal = new SecurityPolicyInstance();
-            retVal.SourceEntityKey = new Guid?(instance.SourceKey);
+            retVal.SourceEntityKey = instance.SourceKey;
             retVal.GrantType =  (PolicyGrantType)instance.GrantType;
-            retVal.Key = new Guid?(instance.Key);
-            retVal.PolicyKey = new Guid?(instance.PolicyKey);
+            retVal.Key = instance.Key;
+            retVal.PolicyKey = instance.PolicyKey;
             return retVal;
         }
 
@@ -352,10 +352,10 @@ namespace TormeRo.Persistence.Data.ModelMap
 					return null;
 				}
             var retVal = new SecurityPolicyInstance();
-            retVal.SourceEntityKey = new Guid?(instance.SourceKey);
+            retVal.SourceEntityKey = instance.SourceKey;
             retVal.GrantType =  (PolicyGrantType)instance.GrantType;
-            retVal.Key = new Guid?(instance.Key);
-            retVal.PolicyKey = new Guid?(instance.PolicyKey);
+            retVal.Key = instance.Key;
+            retVal.PolicyKey = instance.PolicyKey;
             return retVal;
         }
     }
@@ -457,10 +457,10 @@ namespace TormeRo.Persistence.Data.ModelMap
 					return null;
 				}
             var retVal = new SecurityPolicyInstance();
-            retVal.SourceEntityKey = new Guid?(instance.SourceKey);
+            retVal.SourceEntityKey = instance.SourceKey;
             retVal.GrantType =  (PolicyGrantType)instance.GrantType;
-            retVal.Key = new Guid?(instance.Key);
-            retVal.PolicyKey = new Guid?(instance.PolicyKey);
+            retVal.Key = instance.Key;
+            retVal.PolicyKey = instance.PolicyKey;
             return retVal;
         }
         /// <summary>
@@ -491,10 +491,10 @@ namespace TormeRo.Persistence.Data.ModelMap
 					return null;
 				}
             var retVal = new SecurityPolicyInstance();
-            retVal.SourceEntityKey = new Guid?(instance.SourceKey);
+            retVal.SourceEntityKey = instance.SourceKey;
             retVal.GrantType =  (PolicyGrantType)instance.GrantType;
-            retVal.Key = new Guid?(instance.Key);
-            retVal.PolicyKey = new Guid?(instance.PolicyKey);
+            retVal.Key = instance.Key;
+            retVal.PolicyKey = instance.PolicyKey;
             return retVal;
         }
 
@@ -526,10 +526,10 @@ namespace TormeRo.Persistence.Data.ModelMap
 					return null;
 				}
             var retVal = new SecurityPolicyInstance();
-            retVal.SourceEntityKey = new Guid?(instance.SourceKey);
+            retVal.SourceEntityKey = instance.SourceKey;
             retVal.GrantType =  (PolicyGrantType)instance.GrantType;
-            retVal.Key = new Guid?(instance.Key);
-            retVal.PolicyKey = new Guid?(instance.PolicyKey);
+            retVal.Key = instance.Key;
+            retVal.PolicyKey = instance.PolicyKey;
             return retVal;
         }
     }
